@@ -60,7 +60,7 @@ namespace servis
                 else
                 {
                     dgPozKl.DataSource = Items.dtPozycje;
-                    if (!classes.Users.SprawdzUprawnienie("serwis_admin"))
+                    if (!classes.uzytkownicy.SprawdzUprawnienie("serwis_admin"))
                     {
                         klientPlatnik1.gbKlient.Enabled = false;
                     }
@@ -95,7 +95,7 @@ namespace servis
                 }
                 cbPlatnosc.Text = Calculation.platnosc.Trim();
                 nuDok.IDGlownegoDok = Calculation.id;
-                if (!classes.Users.SprawdzUprawnienie("serwis_admin"))  klientPlatnik1.gbKlient.Enabled = false;
+                if (!classes.uzytkownicy.SprawdzUprawnienie("serwis_admin"))  klientPlatnik1.gbKlient.Enabled = false;
                 klientPlatnik1.Dokument = Calculation;
                 // In TK mode an existing calculation cannot be sent, have rows added or removed,
                 // or change client.
@@ -549,7 +549,7 @@ namespace servis
                 WZ w = new WZ(0);
                 w.wz.klient.GetKlientFromServis(Calculation.id_klienta);
                 w.wz.platnik.GetKlientFromServis(Calculation.id_platnika);
-                w.wz.id_kl = Calculation.id;
+                w.wz.ClientRefId = Calculation.id;
                 w.pozWZ.Fill();
                 w.pozWZ.FillFromTo(Items.dtPozycje, w.pozWZ.dtPozycje, false, false, false, false, false, true);
                 classes.system.NewTab(w, "Nowy WZ", MainForm.Instance.tcMain.SelectedTab);

@@ -185,18 +185,23 @@ namespace servis
         {
             if (!testowyPostgres)
             {
-                return string.Format("Server={0};Port={1};User Id={2};Password={3};Database={4};CommandTimeout=60;pooling=false", "10.0.0.9", "5432", "<db_user>", "<db_password>", dbName);
+                return string.Format("Server={0};Port={1};User Id={2};Password={3};Database={4};CommandTimeout=60;pooling=false", Setting("DbHost", "10.0.0.9"), "5432", Setting("DbUser", "<db_user>"), Setting("DbPassword", "<db_password>"), dbName);
             }
             else
             {
                 if (dbName == "serwis_nowy")
                     dbName = "serwis_test";
-                return string.Format("Server={0};Port={1};User Id={2};Password={3};Database={4};pooling=false", "10.0.0.9", "5432", "<db_user>", "<db_password>", dbName);
+                return string.Format("Server={0};Port={1};User Id={2};Password={3};Database={4};pooling=false", Setting("DbHost", "10.0.0.9"), "5432", Setting("DbUser", "<db_user>"), Setting("DbPassword", "<db_password>"), dbName);
             }
+        }
+        // Hosts and logon come from App.config (appSettings); the named values stay as the fallback.
+        private static string Setting(string key, string fallback)
+        {
+            return System.Configuration.ConfigurationManager.AppSettings[key] ?? fallback;
         }
         public static string GetConnectionStrXeon(string dbName)
         {
-               return string.Format("Server={0};Port={1};User Id={2};Password={3};Database={4}; CommandTimeout={5};pooling=false", "10.0.0.2", "5432", "<db_user>", "<db_password>", dbName, "600");
+               return string.Format("Server={0};Port={1};User Id={2};Password={3};Database={4}; CommandTimeout={5};pooling=false", Setting("DbHostXeon", "10.0.0.2"), "5432", Setting("DbUser", "<db_user>"), Setting("DbPassword", "<db_password>"), dbName, "600");
         }
 		/// <summary>
 		/// Transaction statements go through SQLCmd, so a reconnect in the middle silently ends the

@@ -141,7 +141,7 @@ namespace servis
                 {
 
                     wydrukKart.kartyKonfig karty = new wydrukKart.kartyKonfig();
-                    karty.DrukujKarte(tbSN.Text.Trim(), Users.idu, Database.testowyPostgres);
+                    karty.DrukujKarte(tbSN.Text.Trim(), uzytkownicy.idu, Database.testowyPostgres);
                 }
             }
         }

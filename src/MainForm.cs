@@ -20,7 +20,7 @@ namespace servis
         /// </summary>
         public static int hArea;
         /// <summary>
-        /// A nonzero value here is copied into Users.idu, and then the login dialog is skipped.
+        /// A nonzero value here is copied into uzytkownicy.idu, and then the login dialog is skipped.
         /// </summary>
         private static int evteno = 0;
         /// <summary>
@@ -132,24 +132,24 @@ namespace servis
         {
             timerLogin.Enabled = false;
 
-            // Whatever Users.idu held before is overwritten here. A zero value is the only case
+            // Whatever uzytkownicy.idu held before is overwritten here. A zero value is the only case
             // that shows Logowanie.
-            classes.Users.idu = evteno;
-            if (classes.Users.idu == 0)
+            classes.uzytkownicy.idu = evteno;
+            if (classes.uzytkownicy.idu == 0)
             {
                 Logowanie f = new Logowanie();
                 f.ShowDialog();
             }
 
             // Still zero after the dialog means no login happened, so the application closes.
-            if (classes.Users.idu == 0)
+            if (classes.uzytkownicy.idu == 0)
             {
                 this.Close();
             }
             else
             {
-                // Runs before Uprawnienia, which reads Users.UserInfo.login.
-                classes.Users.GetCurrentUzytkownik();
+                // Runs before Uprawnienia, which reads uzytkownicy.UserInfo.login.
+                classes.uzytkownicy.GetCurrentUzytkownik();
                 Uprawnienia();
             }
         }
@@ -302,7 +302,7 @@ namespace servis
 
         private void btPrzegladPR_Click(object sender, EventArgs e)
         {
-            classes.Transfer pr = new classes.Transfer();
+            classes.pr pr = new classes.pr();
             Przeglad(pr);
         }
 
@@ -345,13 +345,13 @@ namespace servis
         }
 
         /// <summary>
-        /// The tab title uses the upper-cased document type. RMA is shown as ZN to match the ribbon
-        /// labels. Example: Rma gives "RMA", which becomes "Przegląd ZN".
+        /// The tab title uses the upper-cased document code. RMA is shown as ZN to match the ribbon
+        /// labels. Example: rma gives "RMA", which becomes "Przegląd ZN".
         /// </summary>
         private void Przeglad(servis.classes.dokument dok)
         {
             Przeglad p = new Przeglad(dok);
-            var t = dok.Type.ToString().ToUpper();
+            var t = dok.TableName().ToUpper();
             if (t == "RMA") t = "ZN";
             classes.system.NewTab(p, "Przegląd " + t);
         }
@@ -443,7 +443,7 @@ namespace servis
 		
         private void ImportKodowBelverel_Click(object sender, EventArgs e)
         {
-            classes.system.ImportujKodyBelverel();
+            classes.system.ImportujKodyLeszka();
         }
 
         private void btKategorie_Click(object sender, EventArgs e)
@@ -632,7 +632,7 @@ namespace servis
             // Hidden for everyone first. Only the serwis_tk branch below shows it again.
             rbKategorie.Visible = false;
 
-            if (!classes.Users.SprawdzUprawnienie("serwis_admin"))
+            if (!classes.uzytkownicy.SprawdzUprawnienie("serwis_admin"))
             {
                 btNadawanieSerwisu.Visible = btAccess.Visible = false;
                 btInne.Visible = btCennikImp.Visible = btExportCennik.Visible = false;
@@ -640,7 +640,7 @@ namespace servis
                 admin = false;
             }
 
-            if (!classes.Users.SprawdzUprawnienie("serwis_pzwz"))
+            if (!classes.uzytkownicy.SprawdzUprawnienie("serwis_pzwz"))
             {
                 pgDok.Visible = false;
                 btPrzegladPZ.Visible = false;
@@ -648,14 +648,14 @@ namespace servis
                 btNowyRMA.Visible = btPrzegladRMA.Visible = false;
             }
 
-            if (!classes.Users.SprawdzUprawnienie("serwis_naprawa"))
+            if (!classes.uzytkownicy.SprawdzUprawnienie("serwis_naprawa"))
             {
                 btPrzegladPR.Visible = false;
             }
 
             // Only the else branch has an effect. serwis_kalkulacja shows pgDok again even when
             // serwis_pzwz hid it, but the buttons hidden one by one above stay hidden.
-            if (!classes.Users.SprawdzUprawnienie("serwis_kalkulacja"))
+            if (!classes.uzytkownicy.SprawdzUprawnienie("serwis_kalkulacja"))
             {
             }
             else
@@ -665,7 +665,7 @@ namespace servis
 
             // Requires admin to be false, so a user with serwis_admin never gets TK mode, even
             // with serwis_tk.
-            if (classes.Users.SprawdzUprawnienie("serwis_tk") && !admin)
+            if (classes.uzytkownicy.SprawdzUprawnienie("serwis_tk") && !admin)
             {
                 // Sets IsTkMode. Nothing here ever sets it back to false.
                 rbKategorie.Visible = IsTkMode = true;
@@ -674,7 +674,7 @@ namespace servis
             }
 
             // These two logins get IsSuperAdmin no matter what permissions they have.
-            if (classes.Users.UserInfo.login == "dorvabex" || classes.Users.UserInfo.login == "kowalski")
+            if (classes.uzytkownicy.UserInfo.login == "dorvabex" || classes.uzytkownicy.UserInfo.login == "kowalski")
             {
                 IsSuperAdmin = true;
             }

@@ -8,14 +8,13 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using servis.classes;
 using servis.controls;
-using servis.classes.naprawy;
 using pos.controls;
 
 namespace servis
 {
     public class Naprawa : controls.myForm
     {
-        Kategorie nk = new Kategorie();
+        naprawy.Kategorie nk = new naprawy.Kategorie();
 
         Color wyszarzony = Color.FromArgb(235, 255, 220);
         Color wyszarzony2 = Color.FromArgb(235, 255, 220);
@@ -183,7 +182,7 @@ namespace servis
                     f.Repairs.rozpoczeta = cbRozpoczeta.Checked ? 1 : 0;
                     f.Repairs.pid_pr_poz = f.pidPRPoz;
                     f.Repairs.login = tbNaprawial.Text;
-                    f.Repairs.id_sewisu = Users.DajIdSerwisu(f.Repairs.login);
+                    f.Repairs.id_sewisu = uzytkownicy.DajIdSerwisu(f.Repairs.login);
                     f.Repairs.data_zakonczenia = tbDataZakonczenia.Value.ToString();
                     f.Repairs.nowy_sn = tbNowySN.Text.Replace("'", ""); ;
                     f.Repairs.program_glowny_s_w = tbGlownyStaraWersja.Text;
@@ -317,15 +316,15 @@ namespace servis
             else
             {
                 tbDataZakonczenia.Value = DateTime.Now;
-                tbNaprawial.Text = Users.UserInfo.login;
+                tbNaprawial.Text = uzytkownicy.UserInfo.login;
 
                 cbKodUslugiSerwisowej.SelectedIndex = -1;
                 cbKodWymianyMF.SelectedIndex = -1;
                 cbKodKategori.SelectedIndex = -1;
-                if (f.RmaItems.f.id_usterka > 0)
-                    lbOpisUszkodzenia.Text = MainForm.db.GetValueSQL("SELECT nazwa FROM usterki WHERE pid = " + f.RmaItems.f.id_usterka).ToString() + ": " + f.RmaItems.f.opis;
-                if (Users.UserInfo.id_serwisu == 6)
-                    tbOpisNaprawy1.Text = f.RmaItems.f.opis;
+                if (f.RmaItems.Values.id_usterka > 0)
+                    lbOpisUszkodzenia.Text = MainForm.db.GetValueSQL("SELECT nazwa FROM usterki WHERE pid = " + f.RmaItems.Values.id_usterka).ToString() + ": " + f.RmaItems.Values.opis;
+                if (uzytkownicy.UserInfo.id_serwisu == 6)
+                    tbOpisNaprawy1.Text = f.RmaItems.Values.opis;
 
                 f.pidPRNA = 0;
             }
@@ -345,7 +344,7 @@ namespace servis
             else
                 lbKategoria.Visible = cbKodKategori.Visible = false;
 
-            if (Users.UserInfo.login == "technik_a" || Users.UserInfo.login == "technik_b" || Users.UserInfo.login == "technik_c")
+            if (uzytkownicy.UserInfo.login == "technik_a" || uzytkownicy.UserInfo.login == "technik_b" || uzytkownicy.UserInfo.login == "technik_c")
                 tbNaprawial.Enabled = tbDataZakonczenia.Enabled = true;
 
             if (f.dgNaprawy != null)
@@ -524,7 +523,7 @@ namespace servis
             int tag = (int)(sender as MenuItem).Tag;
             bool puste = dgKategorie.CurrentRow.Cells["ip_kat"].Value.ToString() == "";
 
-            Kategoria kat = nk.DajKategorie(tag);
+            naprawy.Kategoria kat = nk.DajKategorie(tag);
 
             dgKategorie.CurrentRow.Cells["ip_kat"].Value = kat.ip_kat;
             dgKategorie.CurrentRow.Cells["pid_kat1"].Value = kat.pid_kat1;

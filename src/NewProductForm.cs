@@ -12,7 +12,7 @@ namespace servis
     public class NewProductForm : myForm
     {
         public bool ok;
-        public Product wyrob;
+        public wyrob wyrob;
         private System.Windows.Forms.Label label1;
         private myTextBox tbNazwa;
         private System.Windows.Forms.Label label2;
@@ -30,7 +30,7 @@ namespace servis
         /// <summary>
         /// A null wyrob opens an empty form for a new record.
         /// </summary>
-        public NewProductForm(Product wyrob)
+        public NewProductForm(wyrob wyrob)
         {
             this.InitializeComponent();
             this.wyrob = wyrob;
@@ -54,7 +54,7 @@ namespace servis
                 return;
             }
             if (this.wyrob == null)
-                this.wyrob = new Product();
+                this.wyrob = new wyrob();
             this.wyrob.nazwa = this.tbNazwa.Text;
             // Empty or non-numeric text leaves kod_wyr at its previous value.
             try
@@ -67,7 +67,7 @@ namespace servis
             this.wyrob.seria = this.tbSeria.Text;
             this.wyrob.fiskalne = this.cbFiskalne.Checked;
             // The current user replaces the stored login on every save, edits included.
-            this.wyrob.login = Users.UserInfo.login;
+            this.wyrob.login = uzytkownicy.UserInfo.login;
 
             // pid 0 marks an unsaved record; the id from Save becomes pid.
             if (this.wyrob.pid == 0)

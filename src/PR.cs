@@ -54,9 +54,9 @@ namespace servis
         private Label lbInfo;
         private Timer timer1;
         private numeryDok nuDok;
-        public classes.Transfer pr = new classes.Transfer();
+        public classes.pr pr = new classes.pr();
         public classes.PrPosition pozPR = new classes.PrPosition();
-        private classes.Product wyroby = new classes.Product();
+        private classes.wyrob wyroby = new classes.wyrob();
         private classes.urzadzenie urzadzenia = new classes.urzadzenie();
         private classes.obrazek obrazek = new classes.obrazek();
         private BindingSource bs = new BindingSource();
@@ -197,7 +197,7 @@ namespace servis
 
                 // A serwis_admin user may still change the receiver of a saved document, but not
                 // the client.
-                if (classes.Users.SprawdzUprawnienie("serwis_admin"))
+                if (classes.uzytkownicy.SprawdzUprawnienie("serwis_admin"))
                 {
                     klientPlatnik1.Enabled = true;
                     klientPlatnik1.gbOdbiorca.Enabled = true;
@@ -403,7 +403,7 @@ namespace servis
         /// Adds a position for the device found by serial number sn. Returning true reports that
         /// the serial was taken.
         /// </summary>
-        public override bool keyF1(string sn, classes.Position poz)
+        public override bool keyF1(string sn, classes.pozycja poz)
         {
             classes.urzadzenie urz = new classes.urzadzenie();
             urz.GetUrzadzenieBySn(sn);
@@ -556,7 +556,7 @@ namespace servis
                     nap.rozpoczeta = (int)natab.Rows[i]["rozpoczeta"];
                     nap.zakonczona = (int)natab.Rows[i]["zakonczona"];
                     nap.data_zakonczenia = natab.Rows[i]["data_zakonczenia"].ToString();
-                    int nowypid = nap.Save();
+                    int nowypid = nap.Save(null, null, 0, null, null);
 
                     DataTable kategorie = MainForm.db.GetDTFromDB(String.Format("SELECT * FROM naprawy_kategorie WHERE pid_naprawy = {0} ORDER BY pid", natab.Rows[i]["pid"]));
                     for (int j = 0; j < kategorie.Rows.Count; j++)

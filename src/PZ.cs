@@ -12,7 +12,7 @@ namespace servis
     {
         public bool blokujZapis = false;
         GoodsReceiptItem pozPZ = new GoodsReceiptItem();
-        Product wyroby = new Product();
+        wyrob wyroby = new wyrob();
         GoodsReceipt pz = new GoodsReceipt();
 
         public PZ(int id)
@@ -170,7 +170,7 @@ namespace servis
 
         private void btWZ_Click(object sender, EventArgs e)
         {
-            Transfer p = new Transfer();
+            classes.pr p = new classes.pr();
             dokument d = p.Find("id_pz",pz.id);
             
             // When a protocol exists, the goods issue has to be made from that protocol instead.
@@ -194,9 +194,9 @@ namespace servis
                 {
                     WZ frm = new WZ(0);
                     frm.wz.klient.GetKlientFromServis(pz.id_klienta);
-                    frm.wz.id_pz = pz.id;
+                    frm.wz.ReceiptId = pz.id;
                     frm.pozWZ.Fill();
-                    frm.pozWZ.FillFromTo(pozPZ.dtPozycje, frm.pozWZ.dtPozycje);
+                    frm.pozWZ.FillFromTo(pozPZ.dtPozycje, frm.pozWZ.dtPozycje, false, false, false);
                     system.NewTab(frm, "Nowy WZ", MainForm.Instance.tcMain.SelectedTab);
 
                 }
@@ -223,7 +223,7 @@ namespace servis
             frm.pr.id_pz =  pz.id;
             frm.pr.id_platnika = frm.pr.platnik.id = pz.id_platnika;
             frm.pozPR.Fill();
-            frm.pozPR.FillFromTo(pozPZ.dtPozycje, frm.pozPR.dtPozycje,false,false,false,false,true);
+            frm.pozPR.FillFromTo(pozPZ.dtPozycje, frm.pozPR.dtPozycje,false,false,false,false,true,false);
             // This form closes before the new protocol tab opens.
             Close();
             system.NewTab(frm,"Nowy PR",MainForm.Instance.tcMain.SelectedTab);        

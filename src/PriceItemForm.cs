@@ -84,7 +84,7 @@ namespace servis
                 cennik.transport = cbTransport.Checked ? 1 : 0;
                 cennik.modul_fiskalny = cbModulFiskalny.Checked ? 1 : 0;
                 cennik.waga = tbWaga.ToDecimal();
-                cennik.login = classes.Users.UserInfo.login;
+                cennik.login = classes.uzytkownicy.UserInfo.login;
                 cennik.index = tbIndex.Text;
                 if (cennik.pid == 0)
                 {

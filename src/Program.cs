@@ -40,11 +40,11 @@ namespace servis
                 if(args.Length>1)
                 {
                     if (args[1][1] == 'c') MainForm.dorvabexLoged = true;
-                    // 'k' turns on everything 'c' does, plus adamTK.
+                    // 'k' turns on everything 'c' does, plus evtenoTK.
                     if (args[1][1] == 'k')
                     {
                         MainForm.dorvabexLoged = true;
-                        MainForm.adamTK = true;
+                        MainForm.evtenoTK = true;
                     }
                 }
 

@@ -265,7 +265,7 @@ namespace servis
             dokument.Klient kl = dok.GetKlient(doc, dok.GetCurrId());
             if (typ == dokument.DocumentType.Purchase)
             {
-                Transfer pr = new Transfer();
+                classes.pr pr = new classes.pr();
                 pr.Fill(dok.GetCurrId());
                 GoodsReceipt pz = new GoodsReceipt();
                 // Find returns null when nothing matches. Missing linked numbers print as empty
@@ -593,7 +593,7 @@ namespace servis
             // means a match was found, and that document is opened.
             if (typ == dokument.DocumentType.Rma)
             {
-                RmaPosition rma = new RmaPosition();
+                pozRMA rma = new pozRMA();
                 
                 rma.Fill(sn);
                 if (rma.Values.id_dok > 0)

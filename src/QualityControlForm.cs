@@ -113,12 +113,12 @@ namespace servis
             tbKodWyrobu.top = 80;
             // The same product list feeds both the code box and the name box. The keys are widened
             // to long to fit AutoCompleteList. ToDictionary throws on a duplicate pid.
-            tbKodWyrobu.AutoCompleteList = new Product().GetWyroby().AsEnumerable().Select(p => new {pid = p.Field<int>("pid"), nazwa = p.Field<string>("nazwa") }).ToDictionary(p => (long)p.pid, p => p.nazwa);
+            tbKodWyrobu.AutoCompleteList = new wyrob().GetWyroby(null).AsEnumerable().Select(p => new {pid = p.Field<int>("pid"), nazwa = p.Field<string>("nazwa") }).ToDictionary(p => (long)p.pid, p => p.nazwa);
 
             tbNazwa.parentForm = this;
             tbNazwa.left = 10;
             tbNazwa.top = 80;
-            tbNazwa.AutoCompleteList = new Product().GetWyroby().AsEnumerable().Select(p => new { pid = p.Field<int>("pid"), nazwa = p.Field<string>("nazwa") }).ToDictionary(p => (long)p.pid, p => p.nazwa);
+            tbNazwa.AutoCompleteList = new wyrob().GetWyroby(null).AsEnumerable().Select(p => new { pid = p.Field<int>("pid"), nazwa = p.Field<string>("nazwa") }).ToDictionary(p => (long)p.pid, p => p.nazwa);
 
             tbCzesci.parentForm = this;
             tbCzesci.left = 80;
@@ -133,7 +133,7 @@ namespace servis
 
             system.FillComboBox(cbKatTK, true, "nazwa", "pid", "SELECT pid, nazwa FROM kategorie");
             system.FillComboBox(cbUslugaSerwisowa, true, "nazwa", "pid", "SELECT pid, nazwa FROM uslugi_serwisowe");
-            system.FillComboBox(cbLogin, true, "nazwa", "login", new Users().DajSerwisantow());
+            system.FillComboBox(cbLogin, true, "nazwa", "login", new uzytkownicy().DajSerwisantow());
         }
 
         private void btOk_Click(object sender, EventArgs e)
@@ -276,7 +276,7 @@ WHERE {0} ORDER BY pr_naprawy.pid", where));
                 u.OpenXeon();
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    u.GetGwarancja(dt.Rows[i]["sn"].ToString(), (cbPodzespol.Checked ? urzadzenie.Jakie.Podzespol : urzadzenie.Jakie.Urzadzenie));
+                    u.GetGwarancja(dt.Rows[i]["sn"].ToString(), (cbPodzespol.Checked ? urzadzenie.Jakie.podzespol : urzadzenie.Jakie.urzadzenie));
 
                     dt.Rows[i]["data_produkcji"] = u.dataProdukcjiS;
                     dt.Rows[i]["data_sprzedazy"] = u.dataSprzS;

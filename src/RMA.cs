@@ -17,7 +17,7 @@ namespace servis
         private bool nowy = false;
 
         RmaDocument rma = new RmaDocument();
-        RmaPosition pozRMA = new RmaPosition();
+        pozRMA pozRMA = new pozRMA();
 
         private System.ComponentModel.IContainer components = null;
 
@@ -110,7 +110,7 @@ namespace servis
 
                 tbStatus.Set(rma.status);
                 // Only these logins may edit the status by hand.
-                tbStatus.Enabled = Users.UserInfo.login == "operator1" || Users.UserInfo.login == "operator2" || Users.UserInfo.login == "operator3";
+                tbStatus.Enabled = uzytkownicy.UserInfo.login == "operator1" || uzytkownicy.UserInfo.login == "operator2" || uzytkownicy.UserInfo.login == "operator3";
             }
             else
             {
@@ -149,7 +149,7 @@ namespace servis
 
                 klientPlatnik1.Enabled = gbKontakt.Enabled = gbNumer.Enabled = gbSposob.Enabled = btDodaj.Enabled = btUsun.Enabled = btZakoncz.Enabled = false;
             }
-            if (Users.UserInfo.login == "operator1" || Users.UserInfo.login == "operator2" || Users.UserInfo.login == "operator3")
+            if (uzytkownicy.UserInfo.login == "operator1" || uzytkownicy.UserInfo.login == "operator2" || uzytkownicy.UserInfo.login == "operator3")
             {
                 btZakoncz.Enabled = true;
             }
@@ -228,7 +228,7 @@ namespace servis
                     return;
             }
             // The flag is true when the notice is closed and the user lacks serwis_admin.
-            RMApozycja f = new RMApozycja(rma.id, 0, (rma.status > 1 && !Users.SprawdzUprawnienie("serwis_admin")));
+            RMApozycja f = new RMApozycja(rma.id, 0, (rma.status > 1 && !uzytkownicy.SprawdzUprawnienie("serwis_admin")));
             system.NewTab(f, "Pozycja ZN", MainForm.Instance.tcMain.SelectedTab);
             // This waits for the position tab to finish, like a modal dialog. Other handlers on
             // this form can still run during the wait.
@@ -267,7 +267,7 @@ namespace servis
             try
             {
                 int clId = (Int32)dgPoz.CurrentRow.Cells["clId"].Value;
-                RMApozycja f = new RMApozycja(rma.id, clId, (rma.status > 1 && !Users.SprawdzUprawnienie("serwis_admin")));
+                RMApozycja f = new RMApozycja(rma.id, clId, (rma.status > 1 && !uzytkownicy.SprawdzUprawnienie("serwis_admin")));
                 system.NewTab(f, "Pozycja ZN", MainForm.Instance.tcMain.SelectedTab);
                 while (!f.end)
                     Application.DoEvents();

@@ -9,7 +9,7 @@ namespace servis
     public partial class RmaReceipt : servis.controls.myForm
     {
         private classes.RmaDocument rma = new classes.RmaDocument();
-        private classes.RmaPosition poz = new classes.RmaPosition();
+        private classes.pozRMA poz = new classes.pozRMA();
         
         private DataTable dtZalaczniki = new DataTable();
         private BindingSource bsZalaczniki = new BindingSource();
@@ -80,8 +80,8 @@ namespace servis
             pz.nr = pz.GetNextDocNumber(0);
             // This uses the current culture's short date format.
             pz.data = DateTime.Today.ToShortDateString();
-            pz.id_serwisu = classes.Users.UserInfo.id_serwisu;
-            pz.login = classes.Users.UserInfo.login;
+            pz.id_serwisu = classes.uzytkownicy.UserInfo.id_serwisu;
+            pz.login = classes.uzytkownicy.UserInfo.login;
             pz.notatka = tbNotatka.Text;
             pz.list = rma.list;
 

@@ -14,7 +14,7 @@ namespace servis
 
         public servis.classes.DeliveryNoteItem pozWZ = new DeliveryNoteItem();
         public servis.classes.DeliveryNote wz = new DeliveryNote();
-        servis.classes.Product wyroby = new classes.Product();
+        servis.classes.wyrob wyroby = new classes.wyrob();
         public bool blokujZapis;
 
         public WZ(int id)
@@ -184,7 +184,7 @@ namespace servis
 
                 pozWZ.PozSave(wz.id);
 
-                RmaPosition pr = new RmaPosition();
+                pozRMA pr = new pozRMA();
                 pr.ZmienStatusNaprawyWZ(wz.id);
 
                 wz.EndDB();

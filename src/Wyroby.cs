@@ -34,7 +34,7 @@ namespace servis
         private DataGridViewCheckBoxColumn fiskalne;
         private DataGridViewTextBoxColumn pid;
         private DataGridViewTextBoxColumn index;
-        public classes.Product Product = new classes.Product();
+        public classes.wyrob Product = new classes.wyrob();
         private BindingSource bs = new BindingSource();
         private IContainer components = null;
 

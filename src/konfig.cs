@@ -21,7 +21,7 @@ namespace servis
             InitializeComponent();
             // Only these two logins can edit the mail and share groups. konfig_Load also hides
             // gbSamba unless IsSuperAdmin.
-            gbPoczta.Enabled = gbSamba.Enabled = (Users.UserInfo.login == "admin1" || Users.UserInfo.login == "admin2");
+            gbPoczta.Enabled = gbSamba.Enabled = (uzytkownicy.UserInfo.login == "admin1" || uzytkownicy.UserInfo.login == "admin2");
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace servis
             // row of their own.
             try
             {
-                data = db.GetDTFromDB($@"SELECT * FROM konfig WHERE idu = {Users.idu}").Rows[0];
+                data = db.GetDTFromDB($@"SELECT * FROM konfig WHERE idu = {uzytkownicy.idu}").Rows[0];
             } catch
             {
                 newKonfig = true;
@@ -98,11 +98,11 @@ namespace servis
         {
             if (newKonfig)
             {
-                db.SQLCmd($@"INSERT INTO konfig (idu) VALUES ({Users.idu})");
+                db.SQLCmd($@"INSERT INTO konfig (idu) VALUES ({uzytkownicy.idu})");
             }
             else
             {
-                string commandString = $@"UPDATE konfig SET email_do_sap_klient = '{Sql(tbToSAP.Text.Trim())}',email_tekst = '{Sql(tbTekst.Text.Trim())}',email_stopka = '{Sql(tbStopka.Text.Trim())}',sap_sysname = '{Sql(tbSapID.Text.Trim())}',sap_user = '{Sql(tbSapUser.Text.Trim())}',sap_passw = '{Sql(tbSapPassw.Text.Trim())}',sap_client = '{Sql(tbSapClient.Text.Trim())}',nazwa_drukarki = '{Sql(cbDrukarki.Text.Trim())}', nazwa_drukarki_kk = '{Sql(cbDrukKK.Text.Trim())}', margines = '{Sql(tbMarginesKK.Text)}', margines_gorny = '{Sql(tbMarginesGorny.Text)}' WHERE idu = {Users.idu}";
+                string commandString = $@"UPDATE konfig SET email_do_sap_klient = '{Sql(tbToSAP.Text.Trim())}',email_tekst = '{Sql(tbTekst.Text.Trim())}',email_stopka = '{Sql(tbStopka.Text.Trim())}',sap_sysname = '{Sql(tbSapID.Text.Trim())}',sap_user = '{Sql(tbSapUser.Text.Trim())}',sap_passw = '{Sql(tbSapPassw.Text.Trim())}',sap_client = '{Sql(tbSapClient.Text.Trim())}',nazwa_drukarki = '{Sql(cbDrukarki.Text.Trim())}', nazwa_drukarki_kk = '{Sql(cbDrukKK.Text.Trim())}', margines = '{Sql(tbMarginesKK.Text)}', margines_gorny = '{Sql(tbMarginesGorny.Text)}' WHERE idu = {uzytkownicy.idu}";
                 db.SQLCmd(commandString);
             }
             // This always rewrites the shared row. When the groups are disabled, it writes back

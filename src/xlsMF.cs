@@ -177,8 +177,8 @@ namespace servis
             this.data = new DataGridViewTextBoxColumn();
             this.opis = new DataGridViewTextBoxColumn();
             this.pid = new DataGridViewTextBoxColumn();
-            this.dgKasy.BeginInit();
-            this.dgSerwis.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgKasy)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgSerwis)).BeginInit();
             base.SuspendLayout();
             this.dgKasy.AllowUserToAddRows = false;
             this.dgKasy.AllowUserToDeleteRows = false;
@@ -348,8 +348,8 @@ namespace servis
             base.Controls.Add(this.dgKasy);
             base.Name = "xlsMF";
             this.Text = "xlsMF";
-            this.dgKasy.EndInit();
-            this.dgSerwis.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgKasy)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgSerwis)).EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }

@@ -621,7 +621,7 @@ namespace servis
             // By default the range runs from the first of the current month to today.
             this.tbOd.Value = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             this.tbDo.Value = DateTime.Today;
-            system.FillComboBox(this.cbLogin, true, "nazwa", "login", new Users().DajSerwisantow());
+            system.FillComboBox(this.cbLogin, true, "nazwa", "login", new uzytkownicy().DajSerwisantow());
             system.FillComboBox(this.cbSerwis, true, "nazwa", "pid", "SELECT nazwa, pid FROM serwisy");
             // The row is appended after the fill, so it appears last. Its pid of 100 is what
             // btOk_Click checks for.

@@ -4,7 +4,7 @@ using System.Data;
 
 namespace servis.classes
 {
-    public class PrPosition : Position
+    public class PrPosition : pozycja
     {
         private void IfNull()
         {

@@ -149,15 +149,15 @@ namespace servis.classes
             string serwis = "??";
             try
             {
-                serwis = Database.GetValueSQL("SELECT skrot FROM serwisy WHERE id = " + Users.UserInfo.id_serwisu).ToString();
+                serwis = Database.GetValueSQL("SELECT skrot FROM serwisy WHERE id = " + uzytkownicy.UserInfo.id_serwisu).ToString();
             }
             catch
             {
                 MessageBox.Show("Brak serwisu (tabela - serwisy)");
             }
-            dtDokumenty = Database.GetDTFromDB("SELECT ('ZN/' || LPAD(nr::text,5,'0') || '/' || skrot) AS nr, data, login, klienci.nazwa, rma.id, rma.status, rma.kurier, rma.opis_anulowania FROM rma, klienci, serwisy WHERE id_serwisu = serwisy.id AND id_klienta = klienci.id AND data >= '" + DateFrom + "' AND data <= '" + DateTo + "'" + (Users.UserInfo.id_serwisu != 1 ? " AND id_serwisu = " + Users.UserInfo.id_serwisu : " ") + " ORDER BY data DESC, nr DESC, id_serwisu");
+            dtDokumenty = Database.GetDTFromDB("SELECT ('ZN/' || LPAD(nr::text,5,'0') || '/' || skrot) AS nr, data, login, klienci.nazwa, rma.id, rma.status, rma.kurier, rma.opis_anulowania FROM rma, klienci, serwisy WHERE id_serwisu = serwisy.id AND id_klienta = klienci.id AND data >= '" + DateFrom + "' AND data <= '" + DateTo + "'" + (uzytkownicy.UserInfo.id_serwisu != 1 ? " AND id_serwisu = " + uzytkownicy.UserInfo.id_serwisu : " ") + " ORDER BY data DESC, nr DESC, id_serwisu");
 
-            if (Users.UserInfo.id_serwisu == 1)
+            if (uzytkownicy.UserInfo.id_serwisu == 1)
             {
                 try
                 {
@@ -216,7 +216,7 @@ namespace servis.classes
             int i = GetCurrId();
             dtDokumenty.Rows.RemoveAt(dgDokumenty.CurrentRow.Index);
             if (i > 0)
-                new RmaPosition().DeleteAll(i);
+                new pozRMA().DeleteAll(i);
             return -1;
         }
 
@@ -246,7 +246,7 @@ namespace servis.classes
                 czn.id_platnika = czn.id_klienta = kl.klient.id;
                 czn.Update();
             }
-            tp = system.NewTab(pg, "Przyjęcie ZN", MainForm.m.tcMain.SelectedTab);
+            tp = system.NewTab(pg, "Przyjęcie ZN", MainForm.Instance.tcMain.SelectedTab);
             while (!pg.end)
                 Application.DoEvents();
             return pg.pz;

@@ -553,7 +553,7 @@ namespace servis.classes
                     { }
 
                     sr.ReadLine();//naglowek
-                    pozPR poz = new pozPR();
+                    PrPosition poz = new PrPosition();
                     db.BeginTransaction();
                     string s;
                     int ile = 0;

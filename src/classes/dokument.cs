@@ -22,7 +22,7 @@ namespace servis.classes {
             this.platnik = new klient();
         }
         public enum DocumentType { PurchaseReceipt, GoodsIssue, Purchase, KlPosition, Cash, unknow, Rma, PurchaseCorrection, prna, CashJournal, Serial, Warranty, Report01 };
-        protected string TableName()
+        public string TableName()
         {
             switch (Type)
             {

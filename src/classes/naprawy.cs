@@ -27,7 +27,7 @@ namespace servis.classes
         public int zakonczona;
         public int rozpoczeta;
         public int pid_kategori;
-        public string login = Users.UserInfo.login;
+        public string login = uzytkownicy.UserInfo.login;
         public int pid_kat_naprawy;
         public int id_ekkr;
         public int id_sewisu;

@@ -21,6 +21,7 @@ namespace servis.classes
         private dokument.DocumentType typ;
 
         protected Database db = MainForm.db;
+        protected Database Database = MainForm.db;
 
         public pozycja(dokument.DocumentType typ)
         {
@@ -45,7 +46,7 @@ namespace servis.classes
                     }
                     catch { }
 
-                    db.SQLCmd($"DELETE FROM {typ}_poz WHERE id = {id}");
+                    db.SQLCmd($"DELETE FROM {new dokument(typ).TableName()}_poz WHERE id = {id}");
                 }
                 else
                 {
@@ -84,12 +85,12 @@ namespace servis.classes
 
         public void PozSave(int id)
         {
-            DataTable dtDB = db.GetDTFromDB($"SELECT id FROM {typ}_poz WHERE id_dok = {id}");
+            DataTable dtDB = db.GetDTFromDB($"SELECT id FROM {new dokument(typ).TableName()}_poz WHERE id_dok = {id}");
 
             IEnumerable<int> usuniety = dtDB.AsEnumerable().Select(q => q.Field<int>("id")).Except(dtPozycje.AsEnumerable().Select(q => q.Field<int>("id"))); //usunięcie tego co zostało usunięte z dataGridView
 
             foreach (int ut in usuniety)
-                db.SQLCmd($"DELETE FROM {typ}_poz WHERE id = {ut}");
+                db.SQLCmd($"DELETE FROM {new dokument(typ).TableName()}_poz WHERE id = {ut}");
 
             for (int i = 0; i < dtPozycje.Rows.Count; i++)
             {
@@ -129,7 +130,7 @@ namespace servis.classes
                 if (wz)
                 {
                     //jeżeli dodajemy z WZ, pomijamy wyroby nienaprawione
-                    if (!new pozPR().CzyNaprawione((int)dt1.Rows[i]["pid"]))
+                    if (!new PrPosition().CzyNaprawione((int)dt1.Rows[i]["pid"]))
                         continue;
 
                     int inne = (int)dt1.Rows[i]["inne"];

@@ -412,8 +412,8 @@ namespace servis.classes
         public static string DajNumerDokumentu(dokument dok)
         {
             DataRow dr = MainForm.db.GetDTFromDB("SELECT * FROM serwisy WHERE id = " + dok.id_serwisu).Rows[0];
-            // RMA documents use the ZN prefix. All other types use their upper-cased type name.
-            string prefix = dok.Type.ToString().ToUpper();
+            // RMA documents use the ZN prefix. All other types use their upper-cased table name.
+            string prefix = dok.TableName().ToUpper();
             if (prefix == "RMA") prefix = "ZN";
             // The number is padded to at least 5 digits and never truncated. For an RMA document
             // with nr 42 the result is "ZN/00042/" followed by the service's skrot.
@@ -596,17 +596,18 @@ namespace servis.classes
             return sum;
         }
 
-        public static TabPage NewTab(controls.myForm f, string name, TabPage aparent)
+        public static TabPage NewTab(controls.myForm f, string name, TabPage aparent = null)
         {
-            // A tab with the same trimmed name is reused. The freshly created form is closed and
-            // the existing tab is selected.
+            // A tab with the same trimmed name is reused. The freshly created form is closed (and
+            // marked ended, so callers waiting on it return) and the existing tab is selected.
             TabPage tp = FindTabPage(name);
             if (tp != null)
             {
                 try
                 {
+                    f.end = true;
                     f.Close();
-                    MainForm.m.tcMain.SelectTab(tp);
+                    MainForm.Instance.tcMain.SelectTab(tp);
                     return tp;
                 }
                 catch
@@ -614,7 +615,7 @@ namespace servis.classes
 
                 }
             }
-            f.MdiParent = MainForm.m;
+            f.MdiParent = MainForm.Instance;
             f.Show();
             f.Dock = DockStyle.Fill;
             
@@ -627,12 +628,12 @@ namespace servis.classes
             // may be null.
             listTP.Add(tp,aparent);
             tp.Controls.Add(f);
-            MainForm.m.tcMain.Controls.Add(tp);
-            MainForm.m.tcMain.SelectTab(tp);
+            MainForm.Instance.tcMain.Controls.Add(tp);
+            MainForm.Instance.tcMain.SelectTab(tp);
             // Every NewTab call adds another handler to the same event. Only the handler whose tab
             // text equals the closing tab decides; the others return lastRet, which is shared
             // across all tabs and keeps the most recent decision.
-            MainForm.m.tcMain.AllowClose += new Func<TabPage, bool>(
+            MainForm.Instance.tcMain.AllowClose += new Func<TabPage, bool>(
                 (TabPage atp) =>
                 {
                     try
@@ -669,7 +670,7 @@ namespace servis.classes
             
 
 
-            MainForm.m.tcMain.CloseTab += new Action<TabPage>(
+            MainForm.Instance.tcMain.CloseTab += new Action<TabPage>(
                 (TabPage atp) => 
                 {
                     // Each tab's handler reacts only to its own tab.
@@ -684,7 +685,7 @@ namespace servis.classes
                             // recorded when this tab was opened.
                             TabPage p = listTP[tp];
                             if (p != null)
-                                MainForm.m.tcMain.SelectTab(p);
+                                MainForm.Instance.tcMain.SelectTab(p);
                         }
                         catch
                         { }
@@ -710,7 +711,7 @@ namespace servis.classes
                         {
                             TabPage p = listTP[tp];
                             if (p != null)
-                                MainForm.m.tcMain.SelectTab(p);
+                                MainForm.Instance.tcMain.SelectTab(p);
                         }
                         catch
                         { }

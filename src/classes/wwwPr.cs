@@ -28,7 +28,7 @@ namespace servis.classes
         /// Mirrors one intake record and all its items into the web database's pn/pn_p tables,
         /// keyed by the local record id. Does nothing while the test Postgres flag is set.
         /// </summary>
-        public void SavePrWWW(pr pr, pozPR pozPR)
+        public void SavePrWWW(pr pr, PrPosition pozPR)
         {
             if (Database.testowyPostgres) return;
             MainForm.serw_pg2.OpenDB(Database.GetConnectionStr("serw_pg"));
@@ -171,7 +171,7 @@ namespace servis.classes
                     dataset.login = drPOZ["user"].ToString();
                     int idPR = dataset.Save();
 
-                    pozPR pozPRdataset = new pozPR();
+                    PrPosition pozPRdataset = new PrPosition();
                     pozPRdataset.Values.kod_wyrobu = 0;
                     pozPRdataset.Values.index = "";
                     pozPRdataset.Values.id_dok = idPR;

@@ -20,7 +20,7 @@ namespace servis.controls
         /// <summary>
         /// Obsługuje nasłuch na klawisz F1
         /// </summary>
-        public Func<string, Position, bool> keyF1;
+        public Func<string, classes.pozycja, bool> keyF1;
         /// <summary>
         /// Obsługuje klawisz Enter oraz podwójne kliknięcie
         /// </summary>
@@ -32,7 +32,7 @@ namespace servis.controls
         /// <summary>
         /// Pozycja przekazywana do obsługi klawisza F1
         /// </summary>
-        public Position pozycja;
+        public classes.pozycja pozycja;
 
         /// <summary>
         /// When set, a combo-box cell whose text was empty at validation is given the value 0 once

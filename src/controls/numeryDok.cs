@@ -27,7 +27,7 @@ namespace servis.controls
         /// </summary>
         RmaDocument zn = new RmaDocument();
         GoodsReceipt pz = new GoodsReceipt();
-        Transfer pr = new Transfer();
+        classes.pr pr = new classes.pr();
         CalculationRecord kl = new CalculationRecord();
         DeliveryNote wz = new DeliveryNote();
 
