@@ -48,6 +48,7 @@ namespace servis
             {                
                 btPR.Enabled = btWZ.Enabled = false;
                 hrWydrukowany.Checked = false;
+                klientPlatnik1.Dokument = pz;
             }
             else
             {

@@ -203,6 +203,28 @@ namespace servis.classes
             if (kod == "null") kod = ""; else kod = kod.Replace("'", "");
         }
 
+        public class dane
+        {
+            public int id;
+        }
+        /// <summary>
+        /// Książka (ekkr ksiazki) kasy o tym numerze seryjnym albo null
+        /// </summary>
+        public dane DajKlienta(string sn)
+        {
+            Database d0 = new Database();
+            d0.OpenDB(Database.GetConnectionStr("ekkr"));
+            try
+            {
+                var c = d0.GetCommand("SELECT id FROM ksiazki WHERE barcode = @sn AND del = 0 ORDER BY id DESC LIMIT 1");
+                c.Parameters.AddWithValue("sn", sn);
+                object o = c.ExecuteScalar();
+                return o == null ? null : new dane { id = Convert.ToInt32(o) };
+            }
+            catch { return null; }
+            finally { d0.CloseConnectionDB(); }
+        }
+
         public void CzytajNipOrazKundeZeSAP()
         {
             // na początek tworzę tablicę przechowującą informacje o odczytanych danych

@@ -122,7 +122,7 @@ namespace servis.classes
         /// 3 - evrarex regUp</param>
         /// <param name="wagaNetto">waga netto</param>
         /// <param name="wagaBrutto">waga brutto</param>
-        public bool SendToSAP(kl kl, int wysylka, string wagaNetto, string wagaBrutto, DataTable dtPoz)
+        public bool SendToSAP(CalculationRecord kl, int wysylka, string wagaNetto, string wagaBrutto, DataTable dtPoz)
         {
             if (wysylka == 3) //evraRex reg-up
                 return true;
@@ -432,6 +432,26 @@ namespace servis.classes
                 if (row.Length < 2 || !long.TryParse(row[1].Trim(), out nrSap) || !long.TryParse(row[0].Trim(), out id))
                     continue;
                 db.SQLCmd("UPDATE pr SET nr_sap = " + nrSap + " WHERE id = " + id);
+            }
+        }
+
+        /// <summary>
+        /// Each tab-separated line holds the kl id and then the ERP order number, written to
+        /// kl.nr_zlec_sap; lines that are too short or have non-numeric fields are skipped.
+        /// </summary>
+        private void CreateInPR(List<string> lines)
+        {
+            foreach (var line in lines)
+            {
+                var row = line.Split('\t');
+                long nrSap;
+                int id;
+                if (row.Length < 2 || !long.TryParse(row[1].Trim(), out nrSap) || !int.TryParse(row[0].Trim(), out id))
+                    continue;
+                var c = MainForm.db.GetCommand("UPDATE kl SET nr_zlec_sap = @nr WHERE id = @id");
+                c.Parameters.AddWithValue("nr", nrSap);
+                c.Parameters.AddWithValue("id", id);
+                c.ExecuteNonQuery();
             }
         }
 

@@ -392,6 +392,42 @@ namespace servis.classes
 
         #endregion
 
+        public class dane
+        {
+            public string mf;
+        }
+        /// <summary>
+        /// Moduł fiskalny zamontowany w urządzeniu: podzespół z karty (nj_pg) o numerze w formacie modułu
+        /// (jak w Naprawa: 2-3 litery + 8 cyfr lub 3 litery + 10 cyfr).
+        /// </summary>
+        /// <param name="zNapraw">gdy karta nie ma modułu, ostatni nowy moduł z napraw tego SN</param>
+        public dane DajDaneUrzadzenia(string sn, bool zNapraw)
+        {
+            dane d = new dane();
+            sn = sn.Trim().TrimStart('0').PadLeft(12, '0');
+            MainForm.njpg2.OpenDB(Database.GetConnectionStr("nj_pg"));
+            try
+            {
+                var c = MainForm.njpg2.GetCommand("SELECT trim(podzespoly.nr_podz) FROM podzespoly INNER JOIN urzadzenia ON urzadzenia.id_urz = podzespoly.id_urz " +
+                    "WHERE trim(urzadzenia.nr_urz) = @sn AND trim(podzespoly.nr_podz) ~ '^([A-Z]{2,3}[0-9]{8}|[A-Z]{3}[0-9]{10})$' ORDER BY podzespoly.id_podz DESC LIMIT 1");
+                c.Parameters.AddWithValue("sn", sn);
+                d.mf = Convert.ToString(c.ExecuteScalar());
+            }
+            catch { }
+            finally
+            {
+                MainForm.njpg2.CloseConnectionDB();
+            }
+            if (zNapraw && string.IsNullOrEmpty(d.mf))
+            {
+                var c = db.GetCommand("SELECT pr_naprawy.nr_nowy_modulu FROM pr_naprawy INNER JOIN pr_poz ON pr_poz.pid = pr_naprawy.pid_pr_poz " +
+                    "WHERE pr_poz.sn = @sn AND pr_naprawy.nr_nowy_modulu <> '' ORDER BY pr_naprawy.pid DESC LIMIT 1");
+                c.Parameters.AddWithValue("sn", sn);
+                try { d.mf = Convert.ToString(c.ExecuteScalar()); } catch { }
+            }
+            return d;
+        }
+
         public urzadzenie GetUrzadzenieBySn(string sn)
         {
             sn = system.GetEAN12(sn);

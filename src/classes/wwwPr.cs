@@ -214,7 +214,7 @@ namespace servis.classes
                     int idPRpoz = pozPRdataset.Save();
 
                     naprawy serwNapr = new naprawy();
-                    serwNapr.rozpoczeta = serwNapr.zakonczona = false;
+                    serwNapr.rozpoczeta = serwNapr.zakonczona = 0;
                     serwNapr.id_sewisu = dataset.id_serwisu;
 
                     serwNapr.nr_nowy_modulu = drPOZ["mf_new"].ToString();
@@ -247,7 +247,7 @@ namespace servis.classes
                         serwNapr.data_zakonczenia = e;
                     }
                     // Imported repairs are always stored as both started and finished.
-                    serwNapr.rozpoczeta = serwNapr.zakonczona = true;
+                    serwNapr.rozpoczeta = serwNapr.zakonczona = 1;
 
                     serwNapr.Save(null, null, 0, null, null);
                 }
