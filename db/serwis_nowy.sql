@@ -1,6 +1,7 @@
 -- Schema of the program's own database (serwis_nowy / serwis_test).
 -- Columns read with (int) casts are NOT NULL DEFAULT 0; the unqualified column names in the
--- program's joins decide which table may hold a column (see shared DB-TABLES.md).
+-- program's joins decide which table may hold a column (see shared DB-TABLES.md). The dictionary
+-- tables keep the column order that the slownik captions in MainForm.cs follow (SELECT *).
 SET datestyle = 'ISO, DMY';
 
 CREATE TABLE konfig (
@@ -32,10 +33,10 @@ CREATE TABLE konfig (
 
 -- Dictionaries
 CREATE TABLE serwisy (
-    pid integer,
-    id integer,
     nazwa text,
     skrot text,
+    pid integer,
+    id integer,
     kod text,
     miasto text,
     adres text,
@@ -94,20 +95,20 @@ CREATE TABLE cennik (
 
 CREATE TABLE rma_statusy (id integer PRIMARY KEY, nazwa text);
 CREATE TABLE przez (
-    pid serial PRIMARY KEY,
     id integer UNIQUE,
     nazwa text,
-    elzab integer NOT NULL DEFAULT 0,
+    pid serial PRIMARY KEY,
     telnelix integer NOT NULL DEFAULT 0,
+    elzab integer NOT NULL DEFAULT 0,
     maska text
 );
 CREATE TABLE odbiorcy (nazwa text UNIQUE);
 CREATE TABLE wz_uwagi (id integer PRIMARY KEY, nazwa text);
-CREATE TABLE typy (pid serial PRIMARY KEY, id integer UNIQUE, typ text);
-CREATE TABLE inne (pid serial PRIMARY KEY, id integer UNIQUE, inne text);
-CREATE TABLE usterki (pid serial PRIMARY KEY, nazwa text);
-CREATE TABLE kategorie (pid serial PRIMARY KEY, nazwa text);
-CREATE TABLE wymiany (pid serial PRIMARY KEY, nazwa text);
+CREATE TABLE typy (id integer UNIQUE, typ text, pid serial PRIMARY KEY);
+CREATE TABLE inne (id integer UNIQUE, inne text, pid serial PRIMARY KEY);
+CREATE TABLE usterki (nazwa text, pid serial PRIMARY KEY);
+CREATE TABLE kategorie (nazwa text, pid serial PRIMARY KEY);
+CREATE TABLE wymiany (nazwa text, pid serial PRIMARY KEY);
 CREATE TABLE uslugi_serwisowe (pid serial PRIMARY KEY, id integer UNIQUE, nazwa text);
 CREATE TABLE kat_napraw (
     pid serial PRIMARY KEY,
@@ -115,7 +116,7 @@ CREATE TABLE kat_napraw (
     pid_rodzica integer NOT NULL DEFAULT 0,
     lp integer NOT NULL DEFAULT 0
 );
-CREATE TABLE kasy (pid serial PRIMARY KEY, nazwa text, maska text);
+CREATE TABLE kasy (nazwa text, maska text, pid serial PRIMARY KEY);
 CREATE TABLE kody_kategorie (
     pid serial PRIMARY KEY,
     pid_kategori integer,

@@ -100,8 +100,7 @@ if ! cups_up; then
     cupsd
     for _ in $(seq 100); do cups_up && break; sleep 0.1; done
 fi
-lpadmin -p PDF -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd -E 2>/dev/null
-lpadmin -d PDF
+out=$(lpadmin -p PDF -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd -E 2>&1 && lpadmin -d PDF 2>&1) || die "lpadmin: $out"
 
 # f. certificate for the SMTP stand-in, from our own CA that the machine and Mono trust
 C=/etc/serwis-standin
