@@ -25,8 +25,9 @@ namespace WydrukKKiTZ
                 pd.DocumentName = "Metka " + sn;
                 pd.PrintPage += (s, e) =>
                 {
-                    e.Graphics.DrawString("SN: " + sn, duza, Brushes.Black, 40, 40);
-                    if (mf != "nic") e.Graphics.DrawString("MF: " + mf, mala, Brushes.Black, 40, 80);
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    e.Graphics.DrawString("SN: " + sn, duza, Brushes.Black, 30, 30);
+                    if (mf != "nic") e.Graphics.DrawString("MF: " + mf, mala, Brushes.Black, 30, 58);
                     e.HasMorePages = ++strona < ilosc;
                 };
                 pd.Print();
@@ -69,21 +70,22 @@ namespace wydrukKart
                 pd.PrintPage += (s, e) =>
                 {
                     Graphics g = e.Graphics;
-                    // Page units are hundredths of an inch: 4 to the millimetre.
-                    float x = 60 + ml * 4, y = 60 + mt * 4;
-                    float[] kol = { 0, 40, 110, 430, 570 };
+                    // Points: Mono places text in points whatever the page unit, so everything is laid out in them.
+                    g.PageUnit = GraphicsUnit.Point;
+                    float x = 45 + ml * 72 / 25.4f, y = 45 + mt * 72 / 25.4f;
+                    float[] kol = { 0, 30, 85, 320, 420 };
                     g.DrawString("Karta konfiguracji", tytul, Brushes.Black, x, y);
-                    y += 45;
+                    y += 34;
                     g.DrawString("Urządzenie: " + u["nazwa_wyr"], f, Brushes.Black, x, y);
-                    g.DrawString("Numer seryjny: " + u["nr_urz"], f, Brushes.Black, x, y += 20);
-                    g.DrawString("Data produkcji: " + Data(u["data_prod"]), f, Brushes.Black, x, y += 20);
-                    y += 40;
+                    g.DrawString("Numer seryjny: " + u["nr_urz"], f, Brushes.Black, x, y += 15);
+                    g.DrawString("Data produkcji: " + Data(u["data_prod"]), f, Brushes.Black, x, y += 15);
+                    y += 30;
                     string[] naglowek = { "Lp.", "Kod", "Nazwa", "Numer seryjny", "Data produkcji" };
                     for (int i = 0; i < kol.Length; i++) g.DrawString(naglowek[i], fb, Brushes.Black, x + kol[i], y);
                     int lp = 0;
                     foreach (DataRow r in podz.Rows)
                     {
-                        y += 20;
+                        y += 15;
                         string[] w = { (++lp).ToString(), r["kod_wyr"].ToString(), r["nazwa_wyr"].ToString(), r["nr_podz"].ToString(), Data(r["data_prod"]) };
                         for (int i = 0; i < kol.Length; i++) g.DrawString(w[i], f, Brushes.Black, x + kol[i], y);
                     }

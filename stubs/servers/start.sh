@@ -40,7 +40,7 @@ install -d -m 1777 /var/tmp/serwis-pdf
 rm -f "$FTP"/kalkulacje/* "$FTP"/test/* /var/tmp/serwis-mail/* /var/tmp/serwis-raw/* /var/tmp/serwis-pdf/*
 
 # a. Polish locale
-if ! locale -a | grep -qix 'pl_PL.utf8'; then
+if ! locale -a | grep -ix 'pl_PL.utf8' >/dev/null; then
     grep -q '^pl_PL.UTF-8 UTF-8' /etc/locale.gen 2>/dev/null || echo 'pl_PL.UTF-8 UTF-8' >>/etc/locale.gen
     locale-gen >/dev/null
 fi
@@ -61,7 +61,7 @@ install -d -o postgres -g postgres -m 2775 /var/run/postgresql
 if [ ! -f "$PGDATA/PG_VERSION" ]; then
     install -d -o postgres -g postgres -m 700 "$PGDATA"
     runuser -u postgres -- "$PGBIN/initdb" -D "$PGDATA" -U postgres -E UTF8 --locale=pl_PL.UTF-8 --lc-messages=C \
-        --auth-local=peer --auth-host=md5 >"$RUN/initdb.log"
+        --auth-local=peer --auth-host=md5 >"$RUN/initdb.log" 2>&1 || die "initdb failed, see $RUN/initdb.log"
     cat >>"$PGDATA/postgresql.conf" <<EOF
 listen_addresses = '127.0.0.1'
 port = 5432
@@ -79,7 +79,7 @@ load_db() {  # database file
     [ -f "$2" ] || die "missing $2"
     pg_su -d postgres -c "DROP DATABASE IF EXISTS \"$1\" WITH (FORCE)" -c "CREATE DATABASE \"$1\" OWNER serwis" \
         -c "ALTER DATABASE \"$1\" SET datestyle = 'ISO, DMY'"
-    pg -d "$1" -f "$2" || die "loading $2 into $1 failed"
+    pg -d "$1" -f "$2" >/dev/null || die "loading $2 into $1 failed"
 }
 for db in serwis_nowy serwis_test; do load_db "$db" "$REPO/db/serwis_nowy.sql"; done
 for db in isz nj_pg produkcja portal_dealera RabSerw serw_pg ekkr; do load_db "$db" "$REPO/stubs/db/$db.sql"; done
@@ -134,6 +134,7 @@ if [ -z "${DISPLAY:-}" ] || [ "$DISPLAY" = :99 ]; then
     if ! { [ -f /tmp/.X99-lock ] && kill -0 "$(tr -d ' ' </tmp/.X99-lock)" 2>/dev/null; }; then
         rm -f /tmp/.X99-lock /tmp/.X11-unix/X99
         setsid Xvfb :99 -screen 0 1280x1024x24 -nolisten tcp >"$RUN/xvfb.log" 2>&1 </dev/null &
+        echo $! >"$RUN/xvfb.pid"
         for _ in $(seq 100); do [ -S /tmp/.X11-unix/X99 ] && break; sleep 0.1; done
         [ -S /tmp/.X11-unix/X99 ] || die "Xvfb :99 did not start, see $RUN/xvfb.log"
     fi
