@@ -24,8 +24,9 @@ namespace Serwis.Tests
                 string refused = null;
                 Ui.When("Logowanie", f =>
                 {
-                    Ui.Answer(DialogResult.OK, t => { refused = t; LogIn(f, "serwis", "serwis"); });
+                    Ui.Answer(DialogResult.OK, t => refused = t);
                     LogIn(f, "serwis", "zle");
+                    LogIn(f, "serwis", "serwis");
                 });
                 var m = new MainForm();
                 m.Show();
