@@ -222,7 +222,8 @@ namespace servis
             PR frm = new PR(0);
             frm.pr.klient.GetKlientFromServis(pz.id_klienta);
             frm.pr.id_pz =  pz.id;
-            frm.pr.id_platnika = frm.pr.platnik.id = pz.id_platnika;
+            frm.pr.platnik.GetKlientFromServis(pz.id_platnika);
+            frm.pr.id_platnika = pz.id_platnika;
             frm.pozPR.Fill();
             frm.pozPR.FillFromTo(pozPZ.dtPozycje, frm.pozPR.dtPozycje,false,false,false,false,true,false);
             // This form closes before the new protocol tab opens.

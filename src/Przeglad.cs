@@ -769,6 +769,7 @@ namespace servis
         private TextBox tbFind;
         private Label label3;
         private myButton btWybierz;
+        private myButton btNowy;
         private myButton btPrzyjmij;
         private ComboBox cbRMAstatus;
         private Label lbOpisAnulowania;
@@ -801,6 +802,7 @@ namespace servis
             cbRMAstatus = new ComboBox();
             btPrzyjmij = new myButton(components);
             btWybierz = new myButton(components);
+            btNowy = new myButton(components);
             label3 = new Label();
             tbFind = new TextBox();
             btDrukuj = new myButton(components);
@@ -948,6 +950,17 @@ namespace servis
             btUsun.UseVisualStyleBackColor = true;
             btUsun.Wlaczony = true;
             btUsun.Click += new EventHandler(btUsun_Click);
+            // 
+            // btNowy
+            // 
+            btNowy.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            btNowy.FlatStyle = FlatStyle.Flat;
+            btNowy.Location = new Point(432, 396);
+            btNowy.Name = "btNowy";
+            btNowy.Size = new Size(75, 23);
+            btNowy.Text = "Nowy";
+            btNowy.Wlaczony = true;
+            btNowy.Click += new EventHandler(btNowy_Click);
             // 
             // btWejdz
             // 
@@ -1131,6 +1144,7 @@ namespace servis
             Controls.Add(cbRMAstatus);
             Controls.Add(btPrzyjmij);
             Controls.Add(btWybierz);
+            Controls.Add(btNowy);
             Controls.Add(label3);
             Controls.Add(tbFind);
             Controls.Add(btDrukuj);

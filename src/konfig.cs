@@ -96,11 +96,11 @@ namespace servis
         }
         private void btZapisz_Click(object sender, EventArgs e)
         {
+            // The first save creates the user's row, then fills it like any later save.
             if (newKonfig)
             {
                 db.SQLCmd($@"INSERT INTO konfig (idu) VALUES ({uzytkownicy.idu})");
             }
-            else
             {
                 string commandString = $@"UPDATE konfig SET email_do_sap_klient = '{Sql(tbToSAP.Text.Trim())}',email_tekst = '{Sql(tbTekst.Text.Trim())}',email_stopka = '{Sql(tbStopka.Text.Trim())}',sap_sysname = '{Sql(tbSapID.Text.Trim())}',sap_user = '{Sql(tbSapUser.Text.Trim())}',sap_passw = '{Sql(tbSapPassw.Text.Trim())}',sap_client = '{Sql(tbSapClient.Text.Trim())}',nazwa_drukarki = '{Sql(cbDrukarki.Text.Trim())}', nazwa_drukarki_kk = '{Sql(cbDrukKK.Text.Trim())}', margines = '{Sql(tbMarginesKK.Text)}', margines_gorny = '{Sql(tbMarginesGorny.Text)}' WHERE idu = {uzytkownicy.idu}";
                 db.SQLCmd(commandString);

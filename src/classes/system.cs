@@ -615,9 +615,7 @@ namespace servis.classes
 
                 }
             }
-            f.MdiParent = MainForm.Instance;
-            f.Show();
-            f.Dock = DockStyle.Fill;
+            f.TopLevel = false; // Mono refuses an MDI child inside a TabPage
             
             // The leading space and padding to tabWide keep tab widths uniform. SetTabPageName
             // applies the same layout, so trimmed comparisons still match.
@@ -627,8 +625,10 @@ namespace servis.classes
             // Maps the new tab to the tab that should be selected again when it closes. That value
             // may be null.
             listTP.Add(tp,aparent);
-            tp.Controls.Add(f);
             MainForm.Instance.tcMain.Controls.Add(tp);
+            tp.Controls.Add(f);
+            f.Dock = DockStyle.Fill;
+            f.Show();
             MainForm.Instance.tcMain.SelectTab(tp);
             // Every NewTab call adds another handler to the same event. Only the handler whose tab
             // text equals the closing tab decides; the others return lastRet, which is shared

@@ -83,7 +83,6 @@ namespace servis.controls
                     e.Graphics.DrawImage(newImage, point);
                 }
 
-                e.Graphics.Dispose();
             }
             catch (Exception)
             { }

@@ -565,12 +565,9 @@ namespace servis.controls
                 }
                 int r = Width - toplam;
 
-                Columns[noColumnForResize].Width = Columns[noColumnForResize].Width + r;
-                Columns[noColumnForResize].Width = Columns[noColumnForResize].Width - 60;
-                if (Columns[noColumnForResize].Width < 20)
-                {
-                    Columns[noColumnForResize].Width = 100;
-                }
+                // Worked out before it is set: a column may not go below its MinimumWidth on the way.
+                int w = Columns[noColumnForResize].Width + r - 60;
+                Columns[noColumnForResize].Width = w < 20 ? 100 : w;
                 sizeChangingEvent = false;
             }
            

@@ -95,11 +95,11 @@ namespace servis.controls
                     {
                         switch (glownyDok)
                         {
-                            case Glowny.Zn: tbDataZN.Text = dataDok; break;
-                            case Glowny.Pz: tbDataPZ.Text = dataDok; break;
-                            case Glowny.Pr: tbDataPR.Text = dataDok; break;
-                            case Glowny.Kl: tbDataKL.Text = dataDok; break;
-                            case Glowny.Wz: tbDataWZ.Text = dataDok; break;
+                            case Glowny.Zn: UstawDate(tbDataZN, dataDok); break;
+                            case Glowny.Pz: UstawDate(tbDataPZ, dataDok); break;
+                            case Glowny.Pr: UstawDate(tbDataPR, dataDok); break;
+                            case Glowny.Kl: UstawDate(tbDataKL, dataDok); break;
+                            case Glowny.Wz: UstawDate(tbDataWZ, dataDok); break;
                         }
                     }
                 }
@@ -235,7 +235,7 @@ namespace servis.controls
                         // Numbers are zero-padded to five digits, e.g. 42 → "00042", matching the
                         // LPAD used in the list queries.
                         tbWZ.Text = wz.nr.ToString().PadLeft(5, '0');
-                        tbDataWZ.Text = wz.data;
+                        UstawDate(tbDataWZ, wz.data);
                     }
                     break;
 
@@ -263,7 +263,7 @@ namespace servis.controls
                             cbKL.Visible = false;
 
                             tbKL.Text = kl.nr.ToString().PadLeft(5, '0');
-                            tbDataKL.Text = kl.data;
+                            UstawDate(tbDataKL, kl.data);
                         }
                     }
                     break;
@@ -299,7 +299,7 @@ namespace servis.controls
             if (zn.id > 0)
             {
                 tbZN.Text = zn.nr.ToString().PadLeft(5, '0');
-                tbDataZN.Text = zn.data;
+                UstawDate(tbDataZN, zn.data);
                 if (glownyDok != Glowny.Zn)
                     lbZN.Enabled = true;
                 else
@@ -316,7 +316,7 @@ namespace servis.controls
             if (pz.id > 0)
             {
                 tbPZ.Text = pz.nr.ToString().PadLeft(5, '0');
-                tbDataPZ.Text = pz.data;
+                UstawDate(tbDataPZ, pz.data);
                 if (glownyDok != Glowny.Pz)
                     lbPZ.Enabled = true;
                 else
@@ -331,7 +331,7 @@ namespace servis.controls
             if (pr.id > 0)
             {
                 tbPR.Text = pr.nr.ToString();
-                tbDataPR.Text = pr.data;
+                UstawDate(tbDataPR, pr.data);
                 if (glownyDok != Glowny.Pr)
                     lbPR.Enabled = true;
                 else
@@ -410,7 +410,7 @@ namespace servis.controls
         {
             try
             {
-                tbDataKL.Text = MainForm.db.GetValueSQL("SELECT data FROM kl WHERE kl.id = " + cbKL.SelectedValue).ToString();
+                UstawDate(tbDataKL, MainForm.db.GetValueSQL("SELECT data FROM kl WHERE kl.id = " + cbKL.SelectedValue).ToString());
             }
             catch { }
         }
@@ -454,7 +454,7 @@ namespace servis.controls
         {
             try
             {
-                tbDataWZ.Text = MainForm.db.GetValueSQL("SELECT data FROM wz WHERE wz.id = " + cbWZ.SelectedValue).ToString();
+                UstawDate(tbDataWZ, MainForm.db.GetValueSQL("SELECT data FROM wz WHERE wz.id = " + cbWZ.SelectedValue).ToString());
             }
             catch { }
         }
@@ -464,6 +464,13 @@ namespace servis.controls
         /// is off and the value is still MinDate (both 1900-01-01 from the designer), meaning no
         /// date was loaded.
         /// </summary>
+        // Sets the date as the Text setter of .NET does, parsed in the current culture; Mono's setter
+        // parses with the display format, which is " " for an empty date.
+        private static void UstawDate(DateTimePicker dtp, string data)
+        {
+            dtp.Value = string.IsNullOrEmpty(data) ? DateTime.Now : DateTime.Parse(data);
+        }
+
         private void ZrobPustaDate(DateTimePicker dtp, LinkLabel ll)
         {
             if (ll.Enabled == false && dtp.Value == dtp.MinDate)

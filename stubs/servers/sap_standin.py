@@ -3,7 +3,7 @@
 # reads (sap.ReadZleceniaFromSap): <kl>.dat "kl id<TAB>order number" (-> kl.nr_zlec_sap, CreateInPR)
 # and <kl>.zam "pr id<TAB>order number" (-> pr.nr_sap, CreateInKL). What it has done is kept in the
 # schema sap_standin of each database, so it goes away when the database is recreated.
-# Usage: sap_standin.py DATABASE:FOLDER...   (e.g. serwis_nowy:/var/tmp/serwis-ftp/kalkulacje)
+# Usage: [SAP_STANDIN_PGHOST=host] sap_standin.py DATABASE:FOLDER...   (e.g. serwis_nowy:/var/tmp/serwis-ftp/kalkulacje)
 import os, subprocess, sys, time
 
 SQL = """SET client_min_messages = warning;
@@ -27,7 +27,7 @@ def write(folder, name, line):
 
 def poll(db, folder):
     env = dict(os.environ, PGPASSWORD=os.environ.get('PGPASSWORD', 'serwis'))
-    out = subprocess.run(['psql', '-h', '127.0.0.1', '-U', 'serwis', '-d', db, '-X', '-q', '-A', '-t',
+    out = subprocess.run(['psql', '-h', os.environ.get('SAP_STANDIN_PGHOST', '127.0.0.1'), '-U', 'serwis', '-d', db, '-X', '-q', '-A', '-t',
                           '-F', '\t', '-v', 'ON_ERROR_STOP=1', '-c', SQL],
                          env=env, capture_output=True, text=True)
     if out.returncode != 0:
