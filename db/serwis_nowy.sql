@@ -74,7 +74,8 @@ CREATE TABLE wyroby (
     fiskalne boolean NOT NULL DEFAULT false,
     seria text,
     index text,
-    login text
+    login text,
+    stempel timestamp without time zone DEFAULT now()
 );
 
 CREATE TABLE cennik (

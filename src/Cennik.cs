@@ -39,7 +39,11 @@ namespace servis
 
         private void Odswiez(int pid)
         {
-            bs.DataSource = cennik.dtDokumenty = cennik.Fill();
+            DataTable dt = cennik.dtDokumenty = cennik.Fill();
+            // Mono's check box cell shows only bool values, so the 0/1 columns are shown through bool copies.
+            dt.Columns.Add("transport_b", typeof(bool), "transport = 1");
+            dt.Columns.Add("modul_fiskalny_b", typeof(bool), "modul_fiskalny = 1");
+            bs.DataSource = dt;
             dgCennik.DataSource = bs;
             cennik.dgDokumenty = dgCennik;
             tbFind_TextChanged(null, null);
@@ -180,8 +184,8 @@ namespace servis
                 Kolumna(new DataGridViewTextBoxColumn(), "cena_dealera", "Cena dealera", 70, "N2"),
                 Kolumna(new DataGridViewTextBoxColumn(), "cena_dystrybutora", "Cena dystrybutora", 75, "N2"),
                 Kolumna(new DataGridViewTextBoxColumn(), "waga", "Waga", 50, "N2"),
-                Kolumna(new DataGridViewCheckBoxColumn { TrueValue = 1, FalseValue = 0 }, "transport", "Transport", 55, null),
-                Kolumna(new DataGridViewCheckBoxColumn { TrueValue = 1, FalseValue = 0 }, "modul_fiskalny", "Moduł fiskalny", 55, null),
+                Kolumna(new DataGridViewCheckBoxColumn(), "transport_b", "Transport", 55, null),
+                Kolumna(new DataGridViewCheckBoxColumn(), "modul_fiskalny_b", "Moduł fiskalny", 55, null),
                 Kolumna(new DataGridViewTextBoxColumn(), "index", "Indeks SAP", 120, null),
                 Kolumna(new DataGridViewTextBoxColumn(), "nazwa_wyr", "Wyrób", 150, null),
                 Kolumna(new DataGridViewTextBoxColumn(), "login", "Założył", 70, null),

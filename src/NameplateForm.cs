@@ -88,13 +88,15 @@ namespace servis
                 pd.PrintPage += (s, ev) =>
                 {
                     Graphics g = ev.Graphics;
-                    g.PageUnit = GraphicsUnit.Millimeter;
-                    g.DrawRectangle(Pens.Black, 5, 5, 90, 40);
-                    g.DrawString(tbNazwa.Text, duza, Brushes.Black, 8, 8);
-                    g.DrawString("Nr fabryczny: " + sn, mala, Brushes.Black, 8, 17);
-                    g.DrawString("Data produkcji: " + tbData.Text, mala, Brushes.Black, 8, 23);
-                    g.DrawString("Napięcie zasilania: " + tbNapiecie.Text, mala, Brushes.Black, 8, 29);
-                    g.DrawString("Prąd znamionowy: " + tbPrad.Text, mala, Brushes.Black, 8, 35);
+                    // Points: Mono places text in points whatever the page unit; mm are converted.
+                    g.PageUnit = GraphicsUnit.Point;
+                    float mm = 72 / 25.4f;
+                    g.DrawRectangle(Pens.Black, 5 * mm, 5 * mm, 90 * mm, 40 * mm);
+                    g.DrawString(tbNazwa.Text, duza, Brushes.Black, 8 * mm, 8 * mm);
+                    g.DrawString("Nr fabryczny: " + sn, mala, Brushes.Black, 8 * mm, 17 * mm);
+                    g.DrawString("Data produkcji: " + tbData.Text, mala, Brushes.Black, 8 * mm, 23 * mm);
+                    g.DrawString("Napięcie zasilania: " + tbNapiecie.Text, mala, Brushes.Black, 8 * mm, 29 * mm);
+                    g.DrawString("Prąd znamionowy: " + tbPrad.Text, mala, Brushes.Black, 8 * mm, 35 * mm);
                 };
                 pd.Print();
             }

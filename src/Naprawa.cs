@@ -223,6 +223,7 @@ namespace servis
                    + string.Format(",program_interfejsu_s_w = '{0}'", tbInterfejsStaraWersja.Text.Replace("'", "''"))
                    + string.Format(",program_interfejsu_n_w = '{0}'", tbInterfejsNowaWersja.Text.Replace("'", "''"))
                    + " WHERE pid = " + f.pidPRNA);
+                nk.Save(f.pidPRNA, dgKategorie);
             }
             return true;
         }
@@ -287,7 +288,7 @@ namespace servis
                 tbOpisNaprawy2.Text = dr["opis_naprawy2"].ToString();
                 tbNrModulu.Text = dr["nr_modulu"].ToString();
                 tbNowyNrModulu.Text = dr["nr_nowy_modulu"].ToString();
-                tbDataZakonczenia.Text = dr["data_zakonczenia"].ToString();
+                if (dr["data_zakonczenia"] is DateTime) tbDataZakonczenia.Value = (DateTime)dr["data_zakonczenia"]; // Mono's Text setter parses only its own format
                 cbZakonczona.Checked = (int)dr["zakonczona"] == 1;
                 cbRozpoczeta.Checked = (int)dr["rozpoczeta"] == 1;
                 tbNaprawial.Text = dr["login"].ToString();
@@ -395,8 +396,11 @@ namespace servis
                 }
                 dgCzesci.DataSource = (f.dtCzesci = f.czesci.FillOnlyOne(f.pidPRNA));
             }
-            else //kategoria naprawy
+            else //kategoria naprawy: kategorie ustawia się i w zakończonej naprawie
+            {
                 gbCzesci.Visible = false;
+                zak = false;
+            }
 
             nk.Fill(f.pidPRNA, dgKategorie);
 
@@ -534,7 +538,7 @@ namespace servis
             dgKategorie.CurrentRow.Cells["minus"].Value = Properties.Resources.minus;
 
             if (puste)
-                dgKategorie.Rows.Add(0, "", 0, 0, 0, 0, 0);
+                dgKategorie.Rows.Add(Properties.Resources.plus, "", 0, 0, 0, Properties.Resources.minus_szary, 0);
         }
 
         private void dgKategorie_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
@@ -542,7 +546,7 @@ namespace servis
             dgKategorie["plus", e.RowIndex].Value = Properties.Resources.plus;
             dgKategorie["minus", e.RowIndex].Value = Properties.Resources.minus;
 
-            if (dgKategorie["ip_kat", e.RowIndex].Value.ToString() == "")
+            if (Convert.ToString(dgKategorie["ip_kat", e.RowIndex].Value) == "") // Mono raises RowsAdded before the values are set
             {
                 dgKategorie["ip_kat", e.RowIndex].Style.BackColor = wyszarzony;
                 dgKategorie["minus", e.RowIndex].Value = Properties.Resources.minus_szary;

@@ -55,6 +55,20 @@ namespace servis
         public NaprawyTK()
         {
             InitializeComponent();
+            kodDK.CellTemplate = new KodDKCell { FlatStyle = FlatStyle.Flat };
+        }
+
+        /// <summary>
+        /// Mono's combo cell parses the shown name itself as the value (and never raises CellParsing),
+        /// so a picked code could not be committed: the name is looked up in the list instead.
+        /// </summary>
+        class KodDKCell : DataGridViewComboBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                DataRow[] r = ((DataTable)((DataGridViewComboBoxColumn)OwningColumn).DataSource).Select("nazwa = '" + Convert.ToString(formattedValue).Replace("'", "''") + "'");
+                return r.Length > 0 ? r[0]["pid"] : Value;
+            }
         }
 
         private void NaprawyTK_Load(object sender, EventArgs e)
@@ -113,7 +127,7 @@ namespace servis
                     + " pr_naprawy.pid_naprawy = uslugi_serwisowe.pid AND"
                     + " pr_naprawy.pid = naprawy_kategorie.pid_naprawy AND"
                     + " pr_naprawy.data_zakonczenia >= '" + tbData1.Value.ToShortDateString() + "' AND"
-                    + " pr_naprawy.data_zakonczenia <= '" + tbData2.Value.ToShortDateString() + "'"
+                    + " pr_naprawy.data_zakonczenia::date <= '" + tbData2.Value.ToShortDateString() + "'"
                     + z + y
                     + " ORDER BY pr_naprawy.pid");
             dgNaprawy.DataSource = bsNaprawy;
@@ -140,7 +154,7 @@ namespace servis
             pr_NapraTmp.pidPRNA = (int)(bsNaprawy.Current as DataRowView).Row["pid"];
             try
             {
-                pr_NapraTmp.snWyrob = (int)(bsNaprawy.Current as DataRowView).Row["kod_wyrobu"];
+                pr_NapraTmp.snWyrob = int.Parse((bsNaprawy.Current as DataRowView).Row["kod_wyrobu"].ToString());
             }
             catch { }
 
@@ -181,6 +195,7 @@ namespace servis
         {
             // Rows holds only the rows that pass the current filter, so hidden repairs are not
             // written. Every visible row is written, whether or not its code changed.
+            dgNaprawy.EndEdit();
             for (int i = 0; i < dgNaprawy.Rows.Count; i++)
             {
                 MainForm.db.SQLCmd("UPDATE pr_naprawy SET pid_kategori = " + dgNaprawy["kodDK", i].Value + " WHERE pid = " + dgNaprawy["pid", i].Value);

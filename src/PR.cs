@@ -696,7 +696,7 @@ namespace servis
                 pr.EndDB();
 
                 pozPR.Values.id_dok = pr.id;
-                this.dgPozPr.DataSource = pozPR.Fill();
+                OdswiezGrida(true); // a raw Fill leaves the text "info" column on the image column, which Mono cannot paint
 
                 try
                 {

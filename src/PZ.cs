@@ -44,11 +44,14 @@ namespace servis
 
             // Id 0 means an unsaved receipt. Linked documents need a stored id, so their buttons
             // stay off until Save succeeds.
+            nuDok.GlownyDok = controls.numeryDok.Glowny.Pz;
             if (pz.id == 0)
             {                
                 btPR.Enabled = btWZ.Enabled = false;
                 hrWydrukowany.Checked = false;
                 klientPlatnik1.Dokument = pz;
+                nuDok.DocumentNumber = pz.GetNextDocNumber(0).ToString().PadLeft(5, '0');
+                nuDok.DataDok = DateTime.Today.ToShortDateString();
             }
             else
             {
@@ -60,7 +63,6 @@ namespace servis
                 klientPlatnik1.Enabled = false;
                 klientPlatnik1.Dokument = pz;
 
-                nuDok.GlownyDok = controls.numeryDok.Glowny.Pz;
                 nuDok.IDGlownegoDok = pz.id;
 
                 SprawdzStatus();
@@ -195,6 +197,7 @@ namespace servis
                 {
                     WZ frm = new WZ(0);
                     frm.wz.klient.GetKlientFromServis(pz.id_klienta);
+                    frm.wz.platnik.GetKlientFromServis(pz.id_platnika);
                     frm.wz.ReceiptId = pz.id;
                     frm.pozWZ.Fill();
                     frm.pozWZ.FillFromTo(pozPZ.dtPozycje, frm.pozWZ.dtPozycje, false, false, false);

@@ -219,7 +219,7 @@ namespace servis
                 // below.
                 dt = MainForm.db.GetDTFromDB(string.Format(@"SELECT (pr.nr || '/' || serwisy.skrot) AS nr, pr.data, CASE WHEN typy.typ = 'gw.' THEN 'gw.' ELSE 'po gw.' 
                     END AS typ, pr_poz.nazwa, LPAD(pr_poz.kod_wyrobu::text,5,'0') AS kod_wyr, pr_poz.sn, 
-'' AS data_produkcji, '' AS data_sprzedazy, '' AS data_instalacji, rma_poz.opis opis_usterki, uslugi_serwisowe.nazwa AS usluga_serwisowa, pr_naprawy.opis_naprawy1 AS opis_serwisanta,pr_czesci.nazwa AS czesci,pr_naprawy.login, uslugi_serwisowe.pid AS pid_uslugi, pr.pid AS pid_pr, (K1.lp || '.' || K1.nazwa) AS k1, (K2.lp || '.' || K2.nazwa) AS k2, (K3.lp || '.' ||   K3.nazwa) AS k3, program_glowny_s_w,program_glowny_n_w,program_interfejsu_s_w,program_interfejsu_n_w
+'' AS data_produkcji, '' AS data_sprzedazy, '' AS data_instalacji, rma_poz.opis opis_usterki, uslugi_serwisowe.nazwa AS usluga_serwisowa, pr_naprawy.opis_naprawy1 AS opis_serwisanta,pr_czesci.nazwa AS czesci,pr_naprawy.login, pr_naprawy.pid_kategori, uslugi_serwisowe.pid AS pid_uslugi, pr.pid AS pid_pr, (K1.lp || '.' || K1.nazwa) AS k1, (K2.lp || '.' || K2.nazwa) AS k2, (K3.lp || '.' ||   K3.nazwa) AS k3, program_glowny_s_w,program_glowny_n_w,program_interfejsu_s_w,program_interfejsu_n_w
 FROM pr_naprawy 
 INNER JOIN pr_poz ON pr_naprawy.pid_pr_poz = pr_poz.id 
 INNER JOIN pr ON pr.id = pr_poz.id_dok 
@@ -278,9 +278,10 @@ WHERE {0} ORDER BY pr_naprawy.pid", where));
                 {
                     u.GetGwarancja(dt.Rows[i]["sn"].ToString(), (cbPodzespol.Checked ? urzadzenie.Jakie.podzespol : urzadzenie.Jakie.urzadzenie));
 
-                    dt.Rows[i]["data_produkcji"] = u.dataProdukcjiS;
-                    dt.Rows[i]["data_sprzedazy"] = u.dataSprzS;
-                    dt.Rows[i]["data_instalacji"] = u.dataInstS;
+                    // yyyy-MM-dd, as the date filters of Filtr compare them as text
+                    dt.Rows[i]["data_produkcji"] = u.dataProdukcjiS == null ? null : u.dataProdukcji.ToString("yyyy-MM-dd");
+                    dt.Rows[i]["data_sprzedazy"] = u.dataSprzS == null ? null : u.dataSprz.ToString("yyyy-MM-dd");
+                    dt.Rows[i]["data_instalacji"] = u.dataInstS == null ? null : u.dataInst.ToString("yyyy-MM-dd");
 
                     // This loop fills 0-90 % of the bar, updated every 10 rows. For 250 rows at i
                     // = 200 the bar shows 72. Wskazniki then sets 95 and 100.
@@ -293,6 +294,8 @@ WHERE {0} ORDER BY pr_naprawy.pid", where));
                 u.CloseXeon();
 
                 bs.DataSource = dt;
+                // rebinding makes Mono's grid map its columns to the new table's fields
+                dgRap.DataSource = null;
                 dgRap.DataSource = bs;
 
                 // The local filter and the indicator figures are applied after the data is bound,

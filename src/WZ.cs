@@ -142,7 +142,7 @@ namespace servis
             if (this.Save())
             {
                 Raport r = new Raport();
-                if (cb3.Checked) r.iloscWydrukow = 3;
+                r.iloscWydrukow = cb3.Checked ? 3 : 1;
                 r.PrintDoc(wz);
                 this.Close();
                 

@@ -71,7 +71,7 @@ namespace servis
                         // The grid position is saved before the refill and restored after it, so
                         // the edited row stays selected.
                         int row = this.bs.Position;
-                        this.Product.Fill();
+                        bs.DataSource = dt = this.Product.Fill();
                         this.bs.Position = row;
                     }
                 }
@@ -102,9 +102,7 @@ namespace servis
                 // database.
                 if (pid > 0)
                 {
-                    int i = dgWyroby.CurrentRow.Index;
-                    dt.Rows.RemoveAt(i);
-                    dgWyroby.Rows.RemoveAt(i);
+                    bs.RemoveCurrent();
                     MainForm.db.SQLCmd("DELETE FROM wyroby WHERE pid = " + pid);
                 }
             }

@@ -115,6 +115,8 @@ namespace servis
                 dtp.Location = new Point(oRectangle.X, oRectangle.Y);
                 dtp.CloseUp += dtp_CloseUp;
                 dtp.TextChanged += new EventHandler(dtp_OnTextChange);
+                // Mono's DateTimePicker raises no TextChanged when a date is picked
+                dtp.ValueChanged += new EventHandler(dtp_OnTextChange);
                 dtp.Visible = true;
                 dtp.Text = "";
             }

@@ -16,13 +16,17 @@ namespace Serwis.Tests
     /// </summary>
     public static class Ui
     {
-        static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
-        static Ui()
+        static BlockingCollection<Action> queue;
+        static Thread thread;
+        static Ui() { Start(); }
+
+        static void Start()
         {
-            var t = new Thread(() => { foreach (var a in queue.GetConsumingEnumerable()) a(); });
-            t.SetApartmentState(ApartmentState.STA);
-            t.IsBackground = true;
-            t.Start();
+            var q = queue = new BlockingCollection<Action>();
+            thread = new Thread(() => { foreach (var a in q.GetConsumingEnumerable()) a(); });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
         }
 
         public static void Run(Action body)
@@ -31,7 +35,13 @@ namespace Serwis.Tests
             using (var done = new ManualResetEventSlim())
             {
                 queue.Add(() => { try { body(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
-                if (!done.Wait(TimeSpan.FromMinutes(2))) throw new TimeoutException("UI body hung");
+                if (!done.Wait(TimeSpan.FromMinutes(2)))
+                {
+                    // A hung body would stall every test after it: its thread goes, a new one serves them.
+                    thread.Abort();
+                    Start();
+                    throw new TimeoutException("UI body hung");
+                }
             }
             if (error != null) throw new Exception("UI body failed", error);
         }

@@ -121,7 +121,10 @@ namespace servis.AppReports
 
         void Strona(object sender, PrintPageEventArgs e)
         {
-            Rectangle m = e.MarginBounds;
+            // Mono kładzie tekst w punktach bez względu na PageUnit, więc całość rysujemy w punktach
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            Rectangle mb = e.MarginBounds;
+            RectangleF m = new RectangleF(mb.X * 0.72f, mb.Y * 0.72f, mb.Width * 0.72f, mb.Height * 0.72f);
             float y = m.Top;
             using (Font fn = new Font(FontFamily.GenericSansSerif, 9), fb = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold))
             using (StringFormat sf = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap })
@@ -131,7 +134,7 @@ namespace servis.AppReports
                     Linia l = linie[nastepna];
                     Font f = l.bold ? fb : fn;
                     // wiersz tekstu zawija się na szerokość strony, wiersz tabeli ma jedną linię
-                    float h = l.k.Length == 1 ? Math.Max(e.Graphics.MeasureString(l.k[0], f, m.Width).Height, f.GetHeight(e.Graphics)) : f.GetHeight(e.Graphics);
+                    float h = l.k.Length == 1 ? Math.Max(e.Graphics.MeasureString(l.k[0], f, (int)m.Width).Height, f.GetHeight(e.Graphics)) : f.GetHeight(e.Graphics);
                     if (y + h > m.Bottom && y > m.Top)
                     {
                         e.HasMorePages = true;

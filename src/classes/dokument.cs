@@ -57,7 +57,7 @@ namespace servis.classes {
             "id_serwisu = serwisy.id AND id_klienta = klienci.id AND data >= '" + DateFrom + "' AND data <= '" + DateTo + "'" + (
             uzytkownicy.UserInfo.login != "adam" && uzytkownicy.UserInfo.login != "kowalik" && uzytkownicy.UserInfo.login != "wrona" ?
             " AND id_serwisu = " + uzytkownicy.UserInfo.id_serwisu : " ") +
-            "ORDER BY data DESC, nr DESC, id_serwisu");
+            " ORDER BY data DESC, nr DESC, id_serwisu");
             dgDokumenty.DataSource = dtDokumenty;
         }
         public int GetNextDocNumber(int id) {

@@ -508,10 +508,10 @@ namespace servis.classes
                         {
                             ip_kat += "." + MainForm.db.GetValueSQL("SELECT lp FROM kat_napraw WHERE pid = " + dt.Rows[i]["pid_kat3"]).ToString().Trim();
                         }
-                        dg.Rows.Add(0, ip_kat, dt.Rows[i]["pid_kat1"], dt.Rows[i]["pid_kat2"], dt.Rows[i]["pid_kat3"], 0, dt.Rows[i]["pid"]);
+                        dg.Rows.Add(Properties.Resources.plus, ip_kat, dt.Rows[i]["pid_kat1"], dt.Rows[i]["pid_kat2"], dt.Rows[i]["pid_kat3"], Properties.Resources.minus, dt.Rows[i]["pid"]);
                     }
                 }
-                dg.Rows.Add(0, "", 0, 0, 0, 0, 0);
+                dg.Rows.Add(Properties.Resources.plus, "", 0, 0, 0, Properties.Resources.minus_szary, 0); // images, not 0: Mono sets the values after RowsAdded
             }
             public void Save(int pidNaprawy, DataGridView dg)
             {

@@ -133,9 +133,8 @@ namespace servis.classes
         }
 
         /// <summary>
-        /// Uses Values, which IfNull has turned into quoted literals; karta is not part of this
-        /// SET. The same opis literal is then copied into pr_naprawy so the repair records show the
-        /// changed fault.
+        /// Uses Values, which IfNull has turned into quoted literals. The same opis literal is then
+        /// copied into pr_naprawy so the repair records show the changed fault.
         /// </summary>
         public void Update(int pid)
         {
@@ -145,7 +144,7 @@ namespace servis.classes
             {
                 db.GetValueSQL("UPDATE rma_poz SET nazwa = " + Values.nazwa + ",sn = " + Values.sn + ",typ_urzadzenia = " + Values.typ_urzadzenia +
                     ",ksiazka = " + Values.ksiazka + ",inne = " + Values.inne + ",kluczyki = " + Values.kluczyki + ",rolka = " + Values.rolka + ",inne_opis = " + Values.inne_opis + ",id_usterka = " + Values.id_usterka +
-                    ",opis = " + Values.opis + ", kabel_zas = " + Values.kabel_zas + ",kabel_interf = " + Values.kabel_interf + ",walek = " + Values.walek + ",smycz = " + Values.smycz + ",micro_sd = " + Values.micro_sd + ",gwarancja = " + Values.gwarancja + ",kod_wyrobu = " + Values.kod_wyrobu + ",index = '" + Esc(Values.index) + "',cd = " + Values.cd + ",instrukcja = " + Values.instrukcja + " WHERE pid = " + pid);
+                    ",opis = " + Values.opis + ", kabel_zas = " + Values.kabel_zas + ",kabel_interf = " + Values.kabel_interf + ",walek = " + Values.walek + ",smycz = " + Values.smycz + ",micro_sd = " + Values.micro_sd + ",gwarancja = " + Values.gwarancja + ",karta = " + Values.karta + ",kod_wyrobu = " + Values.kod_wyrobu + ",index = '" + Esc(Values.index) + "',cd = " + Values.cd + ",instrukcja = " + Values.instrukcja + " WHERE pid = " + pid);
 
                 //jezeli zmiana usterki - zmienic tez w RMA PR
                 db.SQLCmd(string.Format("UPDATE pr_naprawy SET opis_uszkodzenia = {1} WHERE pid_pr_poz IN (SELECT pid FROM pr_poz WHERE id_rma_poz = {0})", pid, Values.opis));

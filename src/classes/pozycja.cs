@@ -218,7 +218,7 @@ namespace servis.classes
                     //jeżeli pozycja ma wpisany index wyrobu dodawany jest unikalny index wyrobu który jest przypisany z wyrobem
                     //dotyczy to sytuacji gdy numer seryjny został zmieniony dodając wyrób do PZ i jest znany jedynie unikalny index
                     if (dr["index"].ToString() != "")
-                        dr["nazwa"] = MainForm.db.GetValueSQL($"SELECT nazwa FROM wyroby WHERE index = '{dr["index"].ToString().Replace("'", "''")}'").ToString();
+                        dr["nazwa"] = MainForm.db.GetValueSQL($"SELECT nazwa FROM wyroby WHERE index = '{dr["index"].ToString().Replace("'", "''")}'") ?? dr["nazwa"]; // an index of no product keeps the name
                 }
                 dt2.Rows.Add(dr);
             }

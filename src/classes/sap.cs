@@ -215,7 +215,7 @@ namespace servis.classes
                 return false;
             }
 
-            int pr_id = (int)db.GetValueSQL("SELECT pr_id FROM pr_kl WHERE kl_id = " + kl.id);
+            int pr_id = Convert.ToInt32(db.GetValueSQL("SELECT pr_id FROM pr_kl WHERE kl_id = " + kl.id)); // 0 for a KL without a PR
 
             string skrot = db.GetValueSQL("SELECT skrot FROM serwisy WHERE id = " + uzytkownicy.UserInfo.id_serwisu).ToString();
             // Document number, e.g. nr 42 in 2023 at site WAW gives 00042/2023/WAW.

@@ -562,7 +562,7 @@ namespace servis.classes
             {
                 id = (int)db.GetValueSQL("INSERT into wz_poz (id,id_dok,nazwa, sn,ilosc," +
                 "pid_pr_poz,id_uwagi,index) VALUES (" + Values.id + "," + Values.id_dok + "," + Values.nazwa.ToString() +
-                "," + Values.sn + "," + Values.ilosc + "," + Values.pid_pr_poz + "," + Values.id_uwagi + ",'" + Convert.ToString(Values.index).Replace("'", "''") + "') RETURNING pid");
+                "," + Values.sn + "," + Values.ilosc + "," + Values.pid_pr_poz + "," + Values.id_uwagi + ",'" + (Values.index ?? "").Replace("'", "''") + "') RETURNING pid");
             }
             catch (Exception e) { MessageBox.Show("poz-WZ: " + Values.id + "\n\n" + e.Message); return 0; }
 
