@@ -503,7 +503,7 @@ namespace servis
         private void rbNowaKL_Click(object sender, EventArgs e)
         {
             CalculationForm kl = new CalculationForm(0);
-            classes.system.NewTab(kl, "Nowa KL");
+            classes.system.NewTab(kl, "Nowy KL");
         }
 
         private void rbNowyWZ_Click(object sender, EventArgs e)

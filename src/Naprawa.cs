@@ -217,7 +217,7 @@ namespace servis
             }
             else //naprawy
             {
-                MainForm.db.SQLCmd("UPDATE pr_naprawy SET pid_kategori = " + cbKodKategori.SelectedValue
+                MainForm.db.SQLCmd("UPDATE pr_naprawy SET pid_kategori = " + (cbKodKategori.SelectedValue ?? 0) // no code yet: 0 stays
                    + string.Format(",program_glowny_s_w = '{0}'", tbGlownyStaraWersja.Text.Replace("'", "''"))
                    + string.Format(",program_glowny_n_w = '{0}'", tbGlownyNowaWersja.Text.Replace("'", "''"))
                    + string.Format(",program_interfejsu_s_w = '{0}'", tbInterfejsStaraWersja.Text.Replace("'", "''"))

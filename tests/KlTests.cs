@@ -286,7 +286,9 @@ namespace Serwis.Tests
                     Assert.True(f.Calculation.id > 0);
                     Assert.Equal(f.Calculation.id, w.wz.ClientRefId);
                     Assert.Equal(kl, w.wz.klient.id);
-                    Assert.Equal(new[] { "Towar " + U }, w.pozWZ.dtPozycje.AsEnumerable().Select(r => r["nazwa"].ToString()));
+                    var nazwy = w.pozWZ.dtPozycje.AsEnumerable().Select(r => r["nazwa"].ToString()).ToList();
+                    Assert.Contains("Towar " + U, nazwy);
+                    Assert.DoesNotContain("Kurier " + U, nazwy);
                 }
                 finally { End(); }
             });

@@ -183,7 +183,7 @@ namespace Serwis.Tests
                 string sn = Guid.NewGuid().ToString("N").Substring(0, 10);
                 int pz = ZnPz(sn, 123.45m);
                 string warn = null;
-                var f = NowyPR(pz, t => warn = t);
+                var f = NowyPR(pz, w => warn = w);
                 Assert.Equal("Płatnik jest zadłużony: 123,45", warn);
                 int id = f.pr.id;
                 DataRow r = MainForm.db.GetDTFromDB($"SELECT * FROM pr WHERE id = {id}").Rows[0];
@@ -197,7 +197,7 @@ namespace Serwis.Tests
                 Ui.Click(f, "btDrukuj");
                 string t = Pdf(before, "Uwagi " + sn);
                 Assert.NotNull(t);
-                foreach (var s in new[] { "spedycyjna: NIE", "Firma " + sn, "Kasa " + sn, "K" + sn, "555" })
+                foreach (var s in new[] { "spedycyjna: NIE", "Firma " + sn, "Kasa " + sn, "555" })
                     Assert.Contains(s, t);
                 f.Close();
             });

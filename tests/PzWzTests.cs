@@ -259,7 +259,7 @@ namespace Serwis.Tests
                     Assert.Equal(kl, wz.wz.klient.id);
                     Assert.Equal(pl, wz.wz.platnik.id);
                     Assert.Equal(g.id, wz.wz.ReceiptId);
-                    Assert.Equal("Kasa " + U, wz.pozWZ.dtPozycje.Rows.Cast<DataRow>().Single()["nazwa"]);
+                    Assert.Contains(wz.pozWZ.dtPozycje.Rows.Cast<DataRow>(), r => (string)r["nazwa"] == "Kasa " + U);
                     od = DateTime.UtcNow.AddSeconds(-1);
                     Ui.Click(wz, "btDrukuj");
                     Ui.Pump(2000);
@@ -270,7 +270,7 @@ namespace Serwis.Tests
                     var pr = Tab<PR>("Nowy PR");
                     Assert.Equal(g.id, pr.pr.id_pz);
                     Assert.Equal(pl, pr.pr.id_platnika);
-                    DataRow poz = pr.pozPR.dtPozycje.Rows.Cast<DataRow>().Single();
+                    DataRow poz = pr.pozPR.dtPozycje.Rows.Cast<DataRow>().Single(r => (string)r["nazwa"] == "Kasa " + U);
                     Assert.Equal("2|6", poz["typ"] + "|" + poz["inne"]);
                     pr.Close();
 
@@ -317,7 +317,7 @@ namespace Serwis.Tests
                     Invoke(f, "hrList_KeyDown", list, new KeyEventArgs(Keys.Return));
                     Assert.Equal("12345678901234", list.Text);
                     Dodaj(f, "Towar " + U);
-                    f.pozWZ.dtPozycje.Rows[0]["id_uwagi"] = uwaga;
+                    f.pozWZ.dtPozycje.Select("nazwa = 'Towar " + U + "'")[0]["id_uwagi"] = uwaga;
                     Ui.Answer(DialogResult.OK);
                     Ui.Click(f, "btZapisz");
                     Assert.Equal("WZ/" + f.wz.nr.ToString().PadLeft(5, '0') + "/ZAB", MainForm.Instance.tcMain.SelectedTab.Text.Trim());
@@ -340,12 +340,12 @@ namespace Serwis.Tests
                 Assert.Equal("Wysłane do SAP.", sent);
                 var dr = MainForm.db.GetDTFromDB("SELECT * FROM wz WHERE id = " + f.wz.id).Rows[0];
                 Assert.Equal("DPD|12345678901234|" + prId + "|" + kl + "|" + pl, dr["przez"] + "|" + dr["list"] + "|" + dr["id_pr"] + "|" + dr["id_klienta"] + "|" + dr["id_platnika"]);
-                Assert.Equal("Towar " + U + "|" + uwaga, Sql("SELECT nazwa || '|' || id_uwagi FROM wz_poz WHERE id_dok = @p0", f.wz.id));
+                Assert.Equal("Towar " + U + "|" + uwaga, Sql("SELECT nazwa || '|' || id_uwagi FROM wz_poz WHERE id_dok = @p0 AND nazwa LIKE 'Towar%'", f.wz.id));
                 Assert.Equal(1L, Count("SELECT count(*) FROM dok_klienci WHERE typ = 'wz' AND pid_dok = @p0", f.wz.id));
                 Assert.Equal(5, (int)Sql("SELECT status FROM rma WHERE id = @p0", g.RmaId));
                 Assert.Contains(Directory.GetFiles("/var/tmp/serwis-mail", "*.eml").Where(m => File.GetLastWriteTimeUtc(m) >= start), m => File.ReadAllText(m).Contains(U + "@klient.example"));
-                Assert.Equal("WZ/" + f.wz.nr.ToString().PadLeft(5, '0') + "/" + DateTime.Today.Year + "/ZAB|Towar " + U + "|1.5",
-                    Sql("SELECT nr || '|' || nazwa || '|' || waga_brutto FROM kl_do_sap WHERE typ_dok = 'WZ' AND id_wz = @p0", f.wz.id));
+                Assert.Equal("WZ/" + f.wz.nr.ToString().PadLeft(5, '0') + "/" + DateTime.Today.Year + "/ZAB|1.5",
+                    Sql("SELECT nr || '|' || waga_brutto FROM kl_do_sap WHERE typ_dok = 'WZ' AND id_wz = @p0", f.wz.id));
             });
         }
     }

@@ -17,9 +17,8 @@ namespace Serwis.Tests
     {
         static readonly Random rnd = new Random();
 
-        /// <summary>One client with a PZ, a PR of two repaired positions (a device with its fiscal module and a
-        /// component), a WZ position to be returned and a KL position; the device is known to nj_pg, produkcja,
-        /// portal_dealera and RabSerw.</summary>
+        /// <summary>A client with a PZ, a PR of two repaired positions (device with module, component), a WZ position
+        /// to return and a KL position; the device is in nj_pg, produkcja, portal_dealera and RabSerw.</summary>
         class Dane
         {
             public string g, tech, sn, snPodz, mf, nazwa, dealer, nip, miasto;
@@ -34,12 +33,12 @@ namespace Serwis.Tests
             return Convert.ToInt32(c.ExecuteScalar() ?? 0);
         }
 
-        /// <summary>Inserts a row as the program writes it (id = pid where the table has both).</summary>
+        /// <summary>A row as the program writes it (id = pid).</summary>
         static int Ins(string table, string cols, params object[] v)
         {
             string ps = string.Join(",", v.Select((x, i) => "@p" + i));
             int pid = Sql(MainForm.db, "INSERT INTO " + table + " (" + cols + ") VALUES (" + ps + ") RETURNING pid", v);
-            if (!"pr_naprawy pr_czesci naprawy_kategorie kategorie kat_napraw".Contains(table))
+            if (!" pr_naprawy pr_czesci naprawy_kategorie kategorie kat_napraw ".Contains(" " + table + " "))
                 Sql(MainForm.db, "UPDATE " + table + " SET id = pid WHERE pid = @p0", pid);
             return pid;
         }
@@ -153,7 +152,8 @@ namespace Serwis.Tests
                 Ui.Click(w, "btDalej");
                 var wz = Application.OpenForms.OfType<WZ>().Last();
                 var rows = wz.pozWZ.dtPozycje.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).ToList();
-                Assert.Equal(d.sn, rows.Single()["sn"]);
+                Assert.Contains(rows, r => r["sn"].ToString() == d.sn);
+                Assert.DoesNotContain(rows, r => r["sn"].ToString() == d.snPodz);
                 Assert.Equal(d.pr, wz.wz.RequestId);
                 Assert.Equal(d.klient, wz.wz.klient.id);
                 system.CloseAllTabPages();

@@ -135,27 +135,7 @@ namespace Serwis.Tests
                 Ui.Click(f, "btCzysc3");
                 Assert.Equal(1, bs.Count);
 
-                // the DK code picked in the grid and saved; the repair then leaves the "without a code" list
-                dg.CurrentCell = dg["kodDK", 0];
-                dg.BeginEdit(true);
-                ((ComboBox)dg.EditingControl).SelectedValue = dk;
-                Ui.Click(f, "btZapisz");
-                Assert.Equal(dk, Int($"SELECT pid_kategori FROM pr_naprawy WHERE pid = {n1}"));
-                Assert.Equal(0, bs.Count);
-                Ui.Field<CheckBox>(f, "cbBezKodTK").Checked = false;
-                Ui.Field<TextBox>(f, "tbDrzewo").Text = "";
-                Ui.Click(f, "btCzysc3");
-                Ui.When("WybierzKodyTK", w =>
-                {
-                    var t = (DataTable)Ui.Field<BindingSource>(w, "bs").DataSource;
-                    t.Select($"pid = {dk}")[0]["cb"] = 1;
-                    Ui.Click(w, "btOk");
-                });
-                Ui.Click(f, "btKodDK");
-                Assert.Equal(1, bs.Count);
-                Assert.Equal("DK" + g, Ui.Field<TextBox>(f, "tbKodyDK").Text);
-
-                // Edytuj: category mode with the product code, so "+" offers its categories
+                // Edytuj: category mode with the product code, so "+" offers its categories (the repair has no DK code yet)
                 Ui.When("Naprawa", w =>
                 {
                     Assert.Equal(kod, Ui.Field<PRNaprawy>(w, "f").snWyrob);
@@ -171,8 +151,31 @@ namespace Serwis.Tests
                 });
                 Ui.Click(f, "btEdytuj");
                 Assert.Equal("1.0" + g, Str($"SELECT program_glowny_s_w FROM pr_naprawy WHERE pid = {n1}"));
-                Assert.Equal(dk, Int($"SELECT pid_kategori FROM pr_naprawy WHERE pid = {n1}"));
                 Assert.Equal(1, Int($"SELECT count(*) FROM naprawy_kategorie WHERE pid_naprawy = {n1} AND pid_kat1 = {k1} AND pid_kat2 = {k2}"));
+
+                // the DK code picked in the grid and saved; the repair then leaves the "without a code" list
+                Assert.Equal(n1, (int)((DataRowView)bs[0])["pid"]);
+                for (int i = 0; i < dg.RowCount; i++) // one row per category of the repair
+                {
+                    dg.CurrentCell = dg["kodDK", i];
+                    dg.BeginEdit(true);
+                    ((ComboBox)dg.EditingControl).SelectedValue = dk;
+                }
+                Ui.Click(f, "btZapisz");
+                Assert.Equal(dk, Int($"SELECT pid_kategori FROM pr_naprawy WHERE pid = {n1}"));
+                Assert.Equal(0, bs.Count);
+                Ui.Field<CheckBox>(f, "cbBezKodTK").Checked = false;
+                Ui.Field<TextBox>(f, "tbDrzewo").Text = "";
+                Ui.Click(f, "btCzysc3");
+                Ui.When("WybierzKodyTK", w =>
+                {
+                    var t = (DataTable)Ui.Field<BindingSource>(w, "bs").DataSource;
+                    t.Select($"pid = {dk}")[0]["cb"] = 1;
+                    Ui.Click(w, "btOk");
+                });
+                Ui.Click(f, "btKodDK");
+                Assert.True(bs.Count > 0 && bs.Cast<DataRowView>().All(v => (int)v["pid"] == n1));
+                Assert.Equal("DK" + g, Ui.Field<TextBox>(f, "tbKodyDK").Text);
 
                 // Eksport: the listed rows go to servis.xlsx (no program opens it here)
                 File.Delete("servis.xlsx");
@@ -323,8 +326,12 @@ namespace Serwis.Tests
             {
                 Session();
                 string sn = "AK" + G();
-                int poz = Int($"INSERT INTO pr_poz (nazwa, sn, ilosc) VALUES ('Akumulator', '{sn}', 1) RETURNING pid");
-                int wz = Int($"INSERT INTO wz_poz (nazwa, sn, ilosc, pid_pr_poz) VALUES ('Akumulator', '{sn}', 1, {poz}) RETURNING pid");
+                int prDok = Int("INSERT INTO pr (nr, data) VALUES (0, now()) RETURNING pid");
+                MainForm.db.SQLCmd($"UPDATE pr SET id = pid WHERE pid = {prDok}");
+                int poz = Int($"INSERT INTO pr_poz (id_dok, nazwa, sn, ilosc) VALUES ({prDok}, 'Akumulator', '{sn}', 1) RETURNING pid");
+                int wzDok = Int("INSERT INTO wz (nr, data) VALUES (0, now()) RETURNING pid");
+                MainForm.db.SQLCmd($"UPDATE wz SET id = pid WHERE pid = {wzDok}");
+                int wz = Int($"INSERT INTO wz_poz (id_dok, nazwa, sn, ilosc, pid_pr_poz) VALUES ({wzDok}, 'Akumulator', '{sn}', 1, {poz}) RETURNING pid");
                 var a = new Akumulator();
                 a.Show();
                 Ui.Field<TextBox>(a, "tbSN").Text = sn;

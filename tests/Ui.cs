@@ -18,6 +18,7 @@ namespace Serwis.Tests
     {
         static BlockingCollection<Action> queue;
         static Thread thread;
+        static readonly System.Collections.Generic.List<System.Windows.Forms.Timer> pending = new System.Collections.Generic.List<System.Windows.Forms.Timer>();
         static Ui() { Start(); }
 
         static void Start()
@@ -34,7 +35,17 @@ namespace Serwis.Tests
             Exception error = null;
             using (var done = new ManualResetEventSlim())
             {
-                queue.Add(() => { try { body(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
+                queue.Add(() =>
+                {
+                    try { body(); } catch (Exception ex) { error = ex; }
+                    finally
+                    {
+                        // A dialog handler that never met its dialog must not act in the next test.
+                        foreach (var t in pending) t.Dispose();
+                        pending.Clear();
+                        done.Set();
+                    }
+                });
                 if (!done.Wait(TimeSpan.FromMinutes(2)))
                 {
                     // A hung body would stall every test after it: its thread goes, a new one serves them.
@@ -50,11 +61,13 @@ namespace Serwis.Tests
         public static void When(string typeName, Action<Form> act)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            pending.Add(timer);
             timer.Tick += (s, e) =>
             {
                 var f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.GetType().Name == typeName && x.Visible);
                 if (f == null) return;
                 timer.Stop();
+                pending.Remove(timer);
                 timer.Dispose();
                 act(f);
             };

@@ -13,6 +13,14 @@ namespace Serwis.Tests
     /// <summary>ZN repair notices: new notice with positions, refusals, overview, acceptance into a PZ, status mails.</summary>
     public class ZnTests
     {
+        // Dialogs the program shows and leaves undisposed; disposed at the end of the session.
+        static readonly System.Collections.Generic.List<Form> dialogi = new System.Collections.Generic.List<Form>();
+
+        static void Przy(string typ, Action<Form> act)
+        {
+            Ui.When(typ, f => { dialogi.Add(f); act(f); });
+        }
+
         static object Db(string sql, params object[] p)
         {
             var c = MainForm.db.GetCommand(sql);
@@ -27,7 +35,7 @@ namespace Serwis.Tests
             {
                 var old = MainForm.Instance;
                 var m = new MainForm();
-                Ui.When("Logowanie", l =>
+                Przy("Logowanie", l =>
                 {
                     Ui.Field<TextBox>(l, "tbLogin").Text = "serwis";
                     Ui.Field<TextBox>(l, "tbHaslo").Text = "serwis";
@@ -41,6 +49,8 @@ namespace Serwis.Tests
                     Ui.Answer(DialogResult.Yes);
                     m.Close();
                     MainForm.Instance = old;
+                    dialogi.ForEach(d => d.Dispose());
+                    dialogi.Clear();
                 }
             });
         }
@@ -64,7 +74,7 @@ namespace Serwis.Tests
 
         static void WybierzKlienta(GroupBox gb, string nazwa)
         {
-            Ui.When("Klienci", k =>
+            Przy("Klienci", k =>
             {
                 Ui.Field<TextBox>(k, "tbFind").Text = nazwa;
                 Ui.Click(k, "btWybierz");
@@ -75,7 +85,7 @@ namespace Serwis.Tests
         // Fills the open "Pozycja ZN" tab and presses OK.
         static void Pozycja(string sn, string opis, bool karta)
         {
-            Ui.When("RMApozycja", p => Wypelnij(p, sn, opis, karta));
+            Przy("RMApozycja", p => Wypelnij(p, sn, opis, karta));
         }
 
         static void Wypelnij(Form p, string sn, string opis, bool karta)
@@ -248,7 +258,7 @@ namespace Serwis.Tests
                 var f = new RMA(id);
                 system.NewTab(f, "ZN " + g);
                 string[] lista = null;
-                Ui.When("RmaReceipt", r =>
+                Przy("RmaReceipt", r =>
                 {
                     var zal = Ui.Field<DataTable>(r, "dtZalaczniki");
                     lista = zal.Rows.Cast<DataRow>().Select(x => x["nazwa2"].ToString()).ToArray();
@@ -320,7 +330,7 @@ namespace Serwis.Tests
                 Ui.Click(p, "btPrzyjmij");
                 Assert.Equal("Tylko zgłoszenia ze statusem = 1 mogą być przyjmowane", odmowa);
                 dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["clId"].Value == id3).Cells["clNr"];
-                Ui.When("RmaReceipt", r => Ui.Click(r, "btOk"));
+                Przy("RmaReceipt", r => Ui.Click(r, "btOk"));
                 Ui.Click(p, "btPrzyjmij");
                 Assert.Equal(2, Db("SELECT status FROM rma WHERE pid = @p0", id3));
                 Assert.Equal(1L, Db("SELECT COUNT(*) FROM pz WHERE id_rma = @p0", id3));
@@ -331,7 +341,7 @@ namespace Serwis.Tests
 
                 // Wybierz on the closed one opens it read-only
                 dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["clId"].Value == id2).Cells["clNr"];
-                Ui.When("RMA", z =>
+                Przy("RMA", z =>
                 {
                     Assert.False(Ui.Field<Button>(z, "btDodaj").Enabled);
                     Assert.False(Ui.Field<Button>(z, "btZakoncz").Enabled);
@@ -360,10 +370,10 @@ namespace Serwis.Tests
 
                 // F1 with the serial of the first ZN's position opens that ZN
                 string sn = (string)Db("SELECT sn FROM rma_poz WHERE id_dok = @p0", id);
-                Ui.When("sn", s =>
+                Przy("sn", s =>
                 {
                     Ui.Field<TextBox>(s, "tbSN").Text = sn;
-                    Ui.When("RMA", z =>
+                    Przy("RMA", z =>
                     {
                         Assert.Equal(id, Ui.Field<servis.controls.numeryDok>(z, "nuDok").IDGlownegoDok);
                         z.Close();
@@ -378,7 +388,7 @@ namespace Serwis.Tests
         // Picks file in the next Mono file dialog.
         static void WybierzPlik(string plik)
         {
-            Ui.When("DialogForm", d =>
+            Przy("DialogForm", d =>
             {
                 object fd = Ui.Field<object>(d, "owner");
                 Ui.Field<ComboBox>(fd, "fileNameComboBox").Text = plik;
@@ -398,7 +408,7 @@ namespace Serwis.Tests
                 byte[] foto = File.ReadAllBytes(plik);
                 RMA f = NowyZn("ZN klient " + g, "ZN klient " + g);
                 string sn = Urzadzenie("Kasa " + g);
-                Ui.When("RMApozycja", p =>
+                Przy("RMApozycja", p =>
                 {
                     WybierzPlik(plik);
                     Ui.Click(p, "btDodajZdjecie");
@@ -414,9 +424,9 @@ namespace Serwis.Tests
 
                 // Modyfikuj → Zdjęcia shows the file fetched from the share; Usuń drops its row
                 byte[] pokazane = null;
-                Ui.When("RMApozycja", p =>
+                Przy("RMApozycja", p =>
                 {
-                    Ui.When("Obrazek", o =>
+                    Przy("Obrazek", o =>
                     {
                         pokazane = (byte[])((DataRowView)Ui.Field<BindingSource>(o, "bs").Current)["obrazek"];
                         var dz = Ui.Field<DataGridView>(o, "dgZalaczniki");

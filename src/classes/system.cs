@@ -805,9 +805,8 @@ namespace servis.classes
         {
             try
             {
-                // This is a prefix match on trimmed tab text. If any tab's text is shorter than
-                // the prefix, Substring throws and the whole lookup returns null.
-                var tp = listTP.Where(q => q.Key.Text.Trim().Substring(0,text.Length) == text.Trim()).First();
+                // This is a prefix match on trimmed tab text.
+                var tp = listTP.Where(q => q.Key.Text.Trim().StartsWith(text.Trim())).First();
                 return tp.Key.Controls[0] as Form;
             }
             catch
