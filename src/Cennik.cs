@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.Text;
 using System.Windows.Forms;
 using servis.controls;
 
@@ -113,21 +112,8 @@ namespace servis
 
         private void tbFind_TextChanged(object sender, EventArgs e)
         {
-            string s = EscapeLike(tbFind.Text.Trim());
+            string s = Wyroby.EscapeLike(tbFind.Text.Trim());
             bs.Filter = s == "" ? "" : "nazwa LIKE '*" + s + "*' OR index LIKE '*" + s + "*' OR nazwa_wyr LIKE '*" + s + "*'";
-        }
-
-        /// <summary>Makes text literal inside a DataColumn LIKE pattern (as in Wyroby).</summary>
-        private static string EscapeLike(string value)
-        {
-            StringBuilder sb = new StringBuilder();
-            foreach (char c in value)
-            {
-                if (c == '*' || c == '%' || c == '[' || c == ']') sb.Append('[').Append(c).Append(']');
-                else if (c == '\'') sb.Append("''");
-                else sb.Append(c);
-            }
-            return sb.ToString();
         }
 
         protected override void Dispose(bool disposing)

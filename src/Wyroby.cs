@@ -157,7 +157,7 @@ namespace servis
         /// brackets so they match literally, and a quote is doubled so it stays inside the string.
         /// Example: a*b'c becomes a[*]b''c.
         /// </summary>
-        private static string EscapeLike(string value)
+        internal static string EscapeLike(string value)
         {
             StringBuilder sb = new StringBuilder();
             foreach (char c in value)
