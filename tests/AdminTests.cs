@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using servis;
 using servis.classes;
 using Xunit;
+using static Serwis.Tests.Ui;
 
 namespace Serwis.Tests
 {
@@ -29,27 +30,6 @@ namespace Serwis.Tests
             foreach (var u in uprawnienia)
                 Isz($"INSERT INTO uprawnienia (idu, idk) SELECT {idu}, MIN(idk) FROM powiazania, semafory WHERE powiazania.ids = semafory.ids AND identyfikator = '{u}'");
             return idu;
-        }
-
-        static void LogIn(Form f, string login, string haslo)
-        {
-            Ui.Field<TextBox>(f, "tbLogin").Text = login;
-            Ui.Field<TextBox>(f, "tbHaslo").Text = haslo;
-            Ui.Click(f, "btOk");
-        }
-
-        /// <summary>Shows the main window and logs in through its Logowanie dialog.</summary>
-        static MainForm Start(string login, string haslo)
-        {
-            MainForm.dorvabexLoged = false;
-            uzytkownicy.idu = 0;
-            Ui.When("Logowanie", f => LogIn(f, login, haslo));
-            var m = new MainForm();
-            m.Show();
-            m.Size = new System.Drawing.Size(1280, 1000);
-            for (int i = 0; i < 100 && (uzytkownicy.idu == 0 || Application.OpenForms.OfType<Logowanie>().Any()); i++) Ui.Pump(50);
-            Ui.Pump(200);
-            return m;
         }
 
         /// <summary>Closes the main window answering Yes, and puts back what the session changed.</summary>
@@ -122,7 +102,7 @@ namespace Serwis.Tests
             {
                 string login = "h" + G();
                 int idu = User(login, "stare", true, "serwis_pzwz");
-                var m = Start(login, "stare");
+                var m = Login(login, "stare");
                 Assert.Equal(idu, uzytkownicy.idu);
                 Ribbon(m, "btZmienHaslo");
                 var f = Tab<ZmienHaslo>();
@@ -137,7 +117,7 @@ namespace Serwis.Tests
                 Assert.True(f.IsDisposed);
                 Quit(m);
 
-                m = Start(login, "nowe1");
+                m = Login(login, "nowe1");
                 Assert.Equal(idu, uzytkownicy.idu);
                 Quit(m);
             });
@@ -150,7 +130,7 @@ namespace Serwis.Tests
             {
                 string login = "p" + G();
                 int idu = User(login, "h", true, "serwis_admin");
-                var m = Start("serwis", "serwis");
+                var m = Login("serwis", "serwis");
                 Ribbon(m, "btNadawanieSerwisu");
                 var f = Tab<NadawanieSerwisu>();
                 Ui.Field<ComboBox>(f, "cbUzytkownik").SelectedValue = idu;
@@ -165,7 +145,7 @@ namespace Serwis.Tests
                 Assert.Equal("Zapisano", said);
                 Quit(m);
 
-                m = Start(login, "h");
+                m = Login(login, "h");
                 Assert.Equal(idu, uzytkownicy.idu);
                 Assert.Equal(4, uzytkownicy.UserInfo.id_serwisu);
                 Assert.True(Ui.Field<RibbonTab>(m, "pgDok").Visible);
@@ -193,7 +173,7 @@ namespace Serwis.Tests
                 MainForm.db.OpenDB();
                 MainForm.db.SQLCmd("DELETE FROM konfig WHERE idu = " + idu);
                 string passw = MainForm.db.GetValueSQL("SELECT email_passw FROM konfig WHERE idu = 0").ToString();
-                var m = Start("admin1", "a");
+                var m = Login("admin1", "a");
                 Ribbon(m, "btKonfig");
                 var f = Tab<konfig>();
                 Assert.True(Ui.Field<GroupBox>(f, "gbPoczta").Enabled);
@@ -253,7 +233,7 @@ namespace Serwis.Tests
             {
                 string[] files = { "towary.txt", "dealer.txt", "pz.txt", "pozPz.txt", "wz.txt", "pozWz.txt", "pr.txt", "pozPr.txt" };
                 foreach (var n in files) File.Copy(Path.Combine("..", "..", "..", "access", n), n, true);
-                var m = Start("serwis", "serwis");
+                var m = Login("serwis", "serwis");
                 // The import empties whole tables: it runs on the test database (as the program's -t -t -t does).
                 MainForm.db.CloseConnectionDB();
                 MainForm.db.OpenDB(Database.GetConnectionStr("serwis_test"));
@@ -337,7 +317,7 @@ namespace Serwis.Tests
             Ui.Run(() =>
             {
                 string nazwa = "Część " + G();
-                var m = Start("serwis", "serwis");
+                var m = Login("serwis", "serwis");
                 MainForm.db.SQLCmd($"INSERT INTO cennik (nazwa, cena) VALUES ('{nazwa}', 12.5)");
                 var said = new List<string>();
                 Ui.Answer(DialogResult.OK, t => said.Add(t));
@@ -358,7 +338,7 @@ namespace Serwis.Tests
         {
             Ui.Run(() =>
             {
-                var m = Start("serwis", "serwis");
+                var m = Login("serwis", "serwis");
                 var got = new List<string>();
                 Ui.When("Kalkulator", f =>
                 {

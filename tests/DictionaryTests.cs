@@ -7,6 +7,7 @@ using servis;
 using servis.classes;
 using servis.controls;
 using Xunit;
+using static Serwis.Tests.Ui;
 
 namespace Serwis.Tests
 {
@@ -14,39 +15,6 @@ namespace Serwis.Tests
     public class DictionaryTests
     {
         readonly string U = Guid.NewGuid().ToString("N").Substring(0, 8);
-
-        /// <summary>A shown main window with user 1 and no login dialog; End closes it.</summary>
-        static void Session()
-        {
-            MainForm.dorvabexLoged = false;
-            var m = new MainForm();
-            m.Show();
-            Ui.Field<Timer>(m, "timerLogin").Enabled = false;
-            uzytkownicy.idu = 1;
-            uzytkownicy.GetCurrentUzytkownik();
-        }
-
-        static void End()
-        {
-            system.CloseAllTabPages();
-            Ui.Answer(DialogResult.Yes);
-            MainForm.Instance.Close();
-            MainForm.db.OpenDB();
-        }
-
-        static object Sql(string sql, params object[] v)
-        {
-            var c = MainForm.db.GetCommand(sql);
-            for (int i = 0; i < v.Length; i++) c.Parameters.AddWithValue("p" + i, v[i]);
-            return c.ExecuteScalar();
-        }
-
-        static long Count(string sql, params object[] v) { return Convert.ToInt64(Sql(sql, v)); }
-
-        static object Call(object o, string method, params object[] args)
-        {
-            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
 
         /// <summary>Clicks a ribbon button's handler and returns the form of the tab it opens.</summary>
         static T Tab<T>(string handler) where T : Form

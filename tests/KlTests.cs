@@ -9,6 +9,7 @@ using servis;
 using servis.classes;
 using servis.controls;
 using Xunit;
+using static Serwis.Tests.Ui;
 
 namespace Serwis.Tests
 {
@@ -17,31 +18,6 @@ namespace Serwis.Tests
     {
         // digits only: pdftotext turns "fi", "ff" into ligatures
         readonly string U = (Math.Abs(Guid.NewGuid().GetHashCode()) % 90000000 + 10000000).ToString();
-
-        static void Session()
-        {
-            MainForm.dorvabexLoged = false;
-            var m = new MainForm();
-            m.Show();
-            Ui.Field<Timer>(m, "timerLogin").Enabled = false;
-            uzytkownicy.idu = 1;
-            uzytkownicy.GetCurrentUzytkownik();
-        }
-
-        static void End()
-        {
-            system.CloseAllTabPages();
-            Ui.Answer(DialogResult.Yes);
-            MainForm.Instance.Close();
-            MainForm.db.OpenDB();
-        }
-
-        static object Sql(string sql, params object[] v)
-        {
-            var c = MainForm.db.GetCommand(sql);
-            for (int i = 0; i < v.Length; i++) c.Parameters.AddWithValue("p" + i, v[i]);
-            return c.ExecuteScalar();
-        }
 
         static DataTable Rows(string sql, params object[] v)
         {
@@ -61,12 +37,6 @@ namespace Serwis.Tests
         void Cennik()
         {
             Sql("INSERT INTO cennik (nazwa, cena_klienta, cena_dealera, cena_dystrybutora, transport, index) VALUES ('Towar " + U + "', 100, 80, 70, 0, 'T" + U + "'), ('Kurier " + U + "', 30, 25, 20, 1, '')");
-        }
-
-        static void Pick(KlientPlatnik kp, bool odbiorca, string nazwa)
-        {
-            Ui.When("Klienci", k => { Ui.Field<TextBox>(k, "tbFind").Text = nazwa; Ui.Click(k, "btWybierz"); });
-            (odbiorca ? kp.gbOdbiorca : kp.gbKlient).Controls.OfType<Button>().First().PerformClick();
         }
 
         static void Dodaj(CalculationForm f, string nazwa)

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using servis;
 using servis.classes;
 using Xunit;
+using static Serwis.Tests.Ui;
 
 namespace Serwis.Tests
 {
@@ -16,28 +17,14 @@ namespace Serwis.Tests
         static void Session()
         {
             if (main != null && !main.IsDisposed) return;
-            MainForm.dorvabexLoged = false;
-            uzytkownicy.idu = 0;
-            Ui.When("Logowanie", f =>
-            {
-                Ui.Field<TextBox>(f, "tbLogin").Text = "serwis";
-                Ui.Field<TextBox>(f, "tbHaslo").Text = "serwis";
-                Ui.Click(f, "btOk");
-            });
-            main = new MainForm();
-            main.Show();
-            main.Size = new System.Drawing.Size(1280, 1000);
-            for (int i = 0; i < 100 && uzytkownicy.idu == 0; i++) Ui.Pump(50);
+            main = Login("serwis");
         }
 
         public void Dispose()
         {
             Ui.Run(() =>
             {
-                foreach (var f in Application.OpenForms.OfType<servis.controls.myForm>().ToList()) { f.end = true; f.Dispose(); }
-                Ui.Answer(DialogResult.Yes);
-                main.Close();
-                Ui.Pump(300);
+                Quit(main);
                 main = null;
             });
         }
@@ -111,10 +98,6 @@ namespace Serwis.Tests
             Ui.Pump(1500);
             return string.Join("|", System.IO.Directory.GetFiles("/var/tmp/serwis-mail").Select(System.IO.File.ReadAllText).Where(m => m.Contains("To: " + to))
                 .Select(m => System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(m.Substring(m.IndexOf("\r\n\r\n")).Where(c => !char.IsWhiteSpace(c)))))));
-        }
-        static void Call(object o, string method, params object[] a)
-        {
-            o.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(o, a);
         }
 
         /// <summary>Opens Naprawy of the current position and runs act on Lista napraw; closes it after.</summary>

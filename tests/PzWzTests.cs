@@ -9,6 +9,7 @@ using servis;
 using servis.classes;
 using servis.controls;
 using Xunit;
+using static Serwis.Tests.Ui;
 
 namespace Serwis.Tests
 {
@@ -17,34 +18,6 @@ namespace Serwis.Tests
     {
         // digits only: pdftotext turns "fi", "ff" into ligatures
         readonly string U = (Math.Abs(Guid.NewGuid().GetHashCode()) % 90000000 + 10000000).ToString();
-
-        /// <summary>A shown main window (its tabs load their forms) with user 1 and no login dialog; End closes it.</summary>
-        static void Session()
-        {
-            MainForm.dorvabexLoged = false;
-            var m = new MainForm();
-            m.Show();
-            Ui.Field<Timer>(m, "timerLogin").Enabled = false;
-            uzytkownicy.idu = 1;
-            uzytkownicy.GetCurrentUzytkownik();
-        }
-
-        static void End()
-        {
-            system.CloseAllTabPages();
-            Ui.Answer(DialogResult.Yes);
-            MainForm.Instance.Close();
-            MainForm.db.OpenDB();
-        }
-
-        static object Sql(string sql, params object[] v)
-        {
-            var c = MainForm.db.GetCommand(sql);
-            for (int i = 0; i < v.Length; i++) c.Parameters.AddWithValue("p" + i, v[i]);
-            return c.ExecuteScalar();
-        }
-
-        static long Count(string sql, params object[] v) { return Convert.ToInt64(Sql(sql, v)); }
 
         static int Klient(string nazwa)
         {
@@ -89,21 +62,10 @@ namespace Serwis.Tests
             if (err != null) throw new Exception(type, err);
         }
 
-        static void Pick(KlientPlatnik kp, bool odbiorca, string nazwa)
-        {
-            Ui.When("Klienci", k => { Ui.Field<TextBox>(k, "tbFind").Text = nazwa; Ui.Click(k, "btWybierz"); });
-            (odbiorca ? kp.gbOdbiorca : kp.gbKlient).Controls.OfType<Button>().First().PerformClick();
-        }
-
         static void Dodaj(Form f, string nazwa)
         {
             Ui.When("Wyroby", w => { Ui.Field<TextBox>(w, "tbFind").Text = nazwa; Ui.Click(w, "btWejdz"); });
             Ui.Click(f, "btDodaj");
-        }
-
-        static void Invoke(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
         }
 
         /// <summary>Texts of the PDFs printed since 'od' that contain mark (waits for the CUPS queue).</summary>
@@ -150,7 +112,7 @@ namespace Serwis.Tests
                     Assert.True(dg.Rows.Count >= 1);
                     tb.Text = "Odbiorca " + U;
 
-                    Invoke(p, "dgDokum_CellMouseEnter", null, new DataGridViewCellEventArgs(0, 0));
+                    Call(p, "dgDokum_CellMouseEnter", null, new DataGridViewCellEventArgs(0, 0));
                     Assert.Equal(" SN" + U + " ", Ui.Field<Label>(p, "lbInfo").Text);
 
                     var od = DateTime.UtcNow.AddSeconds(-1);
@@ -314,7 +276,7 @@ namespace Serwis.Tests
                     przez.SelectedIndex = przez.FindStringExact("DPD");
                     var list = Ui.Field<TextBox>(f, "hrList");
                     list.Text = "%0099999" + "12345678901234" + "ABCDEF";
-                    Invoke(f, "hrList_KeyDown", list, new KeyEventArgs(Keys.Return));
+                    Call(f, "hrList_KeyDown", list, new KeyEventArgs(Keys.Return));
                     Assert.Equal("12345678901234", list.Text);
                     Dodaj(f, "Towar " + U);
                     f.pozWZ.dtPozycje.Select("nazwa = 'Towar " + U + "'")[0]["id_uwagi"] = uwaga;

@@ -9,6 +9,7 @@ using OfficeOpenXml;
 using servis;
 using servis.classes;
 using Xunit;
+using static Serwis.Tests.Ui;
 
 namespace Serwis.Tests
 {
@@ -409,26 +410,9 @@ namespace Serwis.Tests
             });
         }
 
-        /// <summary>A shown main window (for the tabs) with user 1 and no login dialog; Dispose closes it.</summary>
-        static void Session()
-        {
-            MainForm.dorvabexLoged = false;
-            var m = new MainForm();
-            m.Show();
-            Ui.Field<Timer>(m, "timerLogin").Enabled = false;
-            uzytkownicy.idu = 1;
-            uzytkownicy.GetCurrentUzytkownik();
-        }
-
         public void Dispose()
         {
-            Ui.Run(() =>
-            {
-                system.CloseAllTabPages();
-                Ui.Answer(DialogResult.Yes);
-                MainForm.Instance.Close();
-                MainForm.db.OpenDB();
-            });
+            Ui.Run(End);
         }
 
         static T Open<T>(T f) where T : Form
@@ -436,11 +420,6 @@ namespace Serwis.Tests
             f.Show();
             Ui.Pump(200);
             return f;
-        }
-
-        static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
         static DataGridView Grid(object f, string name) { return Ui.Field<DataGridView>(f, name); }

@@ -2,19 +2,13 @@ using System.Windows.Forms;
 using servis;
 using servis.classes;
 using Xunit;
+using static Serwis.Tests.Ui;
 
 namespace Serwis.Tests
 {
     /// <summary>The start: login dialog from the main window's timer, then the ribbon cut by permissions.</summary>
     public class StartTests
     {
-        static void LogIn(Form f, string login, string haslo)
-        {
-            Ui.Field<TextBox>(f, "tbLogin").Text = login;
-            Ui.Field<TextBox>(f, "tbHaslo").Text = haslo;
-            Ui.Click(f, "btOk");
-        }
-
         [Fact]
         public void WrongPasswordIsRefusedThenTheRightOneOpensTheRibbonOfThePermissions()
         {

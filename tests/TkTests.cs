@@ -8,6 +8,7 @@ using OfficeOpenXml;
 using servis;
 using servis.classes;
 using Xunit;
+using static Serwis.Tests.Ui;
 
 namespace Serwis.Tests
 {
@@ -20,18 +21,7 @@ namespace Serwis.Tests
         /// <summary>Logs in as adam through the shown main window; Uprawnienia turns TK mode on.</summary>
         static void Session()
         {
-            MainForm.dorvabexLoged = false;
-            uzytkownicy.idu = 0;
-            Ui.When("Logowanie", f =>
-            {
-                Ui.Field<TextBox>(f, "tbLogin").Text = "adam";
-                Ui.Field<TextBox>(f, "tbHaslo").Text = "serwis";
-                Ui.Click(f, "btOk");
-            });
-            main = new MainForm();
-            main.Show();
-            main.Size = new System.Drawing.Size(1280, 1000);
-            for (int i = 0; i < 100 && uzytkownicy.idu == 0; i++) Ui.Pump(50);
+            main = Login("adam");
             Assert.True(MainForm.IsTkMode);
         }
 
@@ -39,10 +29,7 @@ namespace Serwis.Tests
         {
             Ui.Run(() =>
             {
-                foreach (var f in Application.OpenForms.OfType<servis.controls.myForm>().ToList()) { f.end = true; f.Dispose(); }
-                Ui.Answer(DialogResult.Yes);
-                main.Close();
-                Ui.Pump(300);
+                Quit(main);
                 main = null;
                 MainForm.IsTkMode = false;
                 MainForm.admin = true;
@@ -52,10 +39,6 @@ namespace Serwis.Tests
         static int Int(string sql) { return Convert.ToInt32(MainForm.db.GetValueSQL(sql)); }
         static string Str(string sql) { return Convert.ToString(MainForm.db.GetValueSQL(sql)); }
         static string G() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
-        static object Call(object o, string name, params object[] a)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, a);
-        }
 
         static object Nj(string sql)
         {

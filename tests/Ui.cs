@@ -4,6 +4,9 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using servis;
+using servis.classes;
+using servis.controls;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -98,6 +101,78 @@ namespace Serwis.Tests
         public static void Click(object form, string buttonField)
         {
             Field<Button>(form, buttonField).PerformClick();
+        }
+
+        /// <summary>A non-public (or public) instance method of the program, called as its event or caller would.</summary>
+        public static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        public static void LogIn(Form f, string login, string haslo)
+        {
+            Field<TextBox>(f, "tbLogin").Text = login;
+            Field<TextBox>(f, "tbHaslo").Text = haslo;
+            Click(f, "btOk");
+        }
+
+        /// <summary>Shows the main window and logs in through its Logowanie dialog.</summary>
+        public static MainForm Login(string login, string haslo = "serwis")
+        {
+            MainForm.dorvabexLoged = false;
+            uzytkownicy.idu = 0;
+            When("Logowanie", f => LogIn(f, login, haslo));
+            var m = new MainForm();
+            m.Show();
+            m.Size = new System.Drawing.Size(1280, 1000);
+            for (int i = 0; i < 100 && (uzytkownicy.idu == 0 || Application.OpenForms.OfType<Logowanie>().Any()); i++) Pump(50);
+            Pump(200);
+            return m;
+        }
+
+        /// <summary>A shown main window (its tabs load their forms) with user 1 and no login dialog; End closes it.</summary>
+        public static void Session()
+        {
+            MainForm.dorvabexLoged = false;
+            var m = new MainForm();
+            m.Show();
+            Field<System.Windows.Forms.Timer>(m, "timerLogin").Enabled = false;
+            uzytkownicy.idu = 1;
+            uzytkownicy.GetCurrentUzytkownik();
+        }
+
+        public static void End()
+        {
+            system.CloseAllTabPages();
+            Answer(DialogResult.Yes);
+            MainForm.Instance.Close();
+            MainForm.db.OpenDB();
+        }
+
+        /// <summary>Closes every form of the program and the main window of a Login, answering its question.</summary>
+        public static void Quit(MainForm main)
+        {
+            foreach (var f in Application.OpenForms.OfType<myForm>().ToList()) { f.end = true; f.Dispose(); }
+            Answer(DialogResult.Yes);
+            main.Close();
+            Pump(300);
+        }
+
+        /// <summary>A scalar of the main database, values as parameters @p0, @p1, ...</summary>
+        public static object Sql(string sql, params object[] v)
+        {
+            var c = MainForm.db.GetCommand(sql);
+            for (int i = 0; i < v.Length; i++) c.Parameters.AddWithValue("p" + i, v[i]);
+            return c.ExecuteScalar();
+        }
+
+        public static long Count(string sql, params object[] v) { return Convert.ToInt64(Sql(sql, v)); }
+
+        /// <summary>Picks a client (odbiorca) or payer in KlientPlatnik through its Klienci dialog.</summary>
+        public static void Pick(KlientPlatnik kp, bool odbiorca, string nazwa)
+        {
+            When("Klienci", k => { Field<TextBox>(k, "tbFind").Text = nazwa; Click(k, "btWybierz"); });
+            (odbiorca ? kp.gbOdbiorca : kp.gbKlient).Controls.OfType<Button>().First().PerformClick();
         }
 
         public static void Pump(int ms = 300)
