@@ -40,6 +40,9 @@ namespace Serwis.Tests
             {
                 queue.Add(() =>
                 {
+                    // Some jobs move the working directory to Application.StartupPath (the runner's
+                    // folder here); each test starts in the folder of the program and its files.
+                    System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(typeof(Ui).Assembly.Location));
                     try { body(); } catch (Exception ex) { error = ex; }
                     finally
                     {
