@@ -1258,7 +1258,7 @@ namespace servis
             // 
             // cbRozpoczeta
             // 
-            this.cbRozpoczeta.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.cbRozpoczeta.Anchor = AnchorStyles.Top | AnchorStyles.Left;
             this.cbRozpoczeta.AutoSize = true;
             this.cbRozpoczeta.Location = new Point(6, 21);
             this.cbRozpoczeta.Name = "cbRozpoczeta";
@@ -1269,7 +1269,7 @@ namespace servis
             // 
             // cbZakonczona
             // 
-            this.cbZakonczona.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.cbZakonczona.Anchor = AnchorStyles.Top | AnchorStyles.Left;
             this.cbZakonczona.AutoSize = true;
             this.cbZakonczona.Location = new Point(6, 41);
             this.cbZakonczona.Name = "cbZakonczona";

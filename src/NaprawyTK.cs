@@ -55,20 +55,6 @@ namespace servis
         public NaprawyTK()
         {
             InitializeComponent();
-            kodDK.CellTemplate = new KodDKCell { FlatStyle = FlatStyle.Flat };
-        }
-
-        /// <summary>
-        /// Mono's combo cell parses the shown name itself as the value (and never raises CellParsing),
-        /// so a picked code could not be committed: the name is looked up in the list instead.
-        /// </summary>
-        class KodDKCell : DataGridViewComboBoxCell
-        {
-            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
-            {
-                DataRow[] r = ((DataTable)((DataGridViewComboBoxColumn)OwningColumn).DataSource).Select("nazwa = '" + Convert.ToString(formattedValue).Replace("'", "''") + "'");
-                return r.Length > 0 ? r[0]["pid"] : Value;
-            }
         }
 
         private void NaprawyTK_Load(object sender, EventArgs e)

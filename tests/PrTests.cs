@@ -256,7 +256,7 @@ namespace Serwis.Tests
                 Session();
                 string sn = Guid.NewGuid().ToString("N").Substring(0, 10);
                 var f = Naprawiony(sn);
-                f.dgPozPr.Rows[0].Cells["wybrana"].Value = 1;
+                Ui.Tick(f.dgPozPr, 0, "wybrana");
                 var before = System.IO.Directory.GetFiles("/var/tmp/serwis-pdf");
                 Ui.Click(f, "btDrukujPN");
                 string t = Pdf(before, sn);
@@ -459,8 +459,9 @@ namespace Serwis.Tests
                 int id = f.pr.id;
                 MainForm.db.SQLCmd($"INSERT INTO naprawy_kategorie (pid_naprawy, pid_kat1, pid_kat2, pid_kat3) SELECT n.pid, 4, 5, 6 FROM pr_naprawy n, pr_poz p WHERE n.pid_pr_poz = p.pid AND p.id_dok = {id}");
                 f.dgPozPr.CurrentCell = f.dgPozPr.Rows[0].Cells["clNazwa"];
-                f.dgPozPr.Rows[0].Cells["clTyp"].Value = 5;
-                f.dgPozPr.Rows[0].Cells["clWysylka"].Value = 6;
+                Ui.Choose(f.dgPozPr, 0, "clTyp", "rękojmia");
+                Ui.Choose(f.dgPozPr, 0, "clWysylka", "odbiór własny");
+                Assert.Equal("rękojmia", f.dgPozPr["clTyp", 0].FormattedValue);
                 Ui.Field<ToolStripMenuItem>(f, "kopiujToolStripMenuItem").PerformClick();
                 Assert.All(f.pozPR.dtPozycje.AsEnumerable(), r => Assert.Equal("5/6", r["typ"] + "/" + r["inne"]));
                 Ui.Field<ToolStripMenuItem>(f, "załóżNowąPozycjęToolStripMenuItem").PerformClick();

@@ -279,7 +279,8 @@ namespace Serwis.Tests
                     Call(f, "hrList_KeyDown", list, new KeyEventArgs(Keys.Return));
                     Assert.Equal("12345678901234", list.Text);
                     Dodaj(f, "Towar " + U);
-                    f.pozWZ.dtPozycje.Select("nazwa = 'Towar " + U + "'")[0]["id_uwagi"] = uwaga;
+                    var poz = Ui.Field<myGrid>(f, "dgPozWz");
+                    Ui.Choose(poz, poz.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["clNazwa"].Value.ToString() == "Towar " + U).Index, "clUwagi", "Uwaga " + U);
                     Ui.Answer(DialogResult.OK);
                     Ui.Click(f, "btZapisz");
                     Assert.Equal("WZ/" + f.wz.nr.ToString().PadLeft(5, '0') + "/ZAB", MainForm.Instance.tcMain.SelectedTab.Text.Trim());

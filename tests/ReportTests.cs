@@ -148,8 +148,7 @@ namespace Serwis.Tests
                 var k2 = Ui.Field<servis.steps.wyborPozycji>(w, "krok2");
                 var dg = Ui.Field<DataGridView>(k2, "dg");
                 Assert.Equal(2, dg.Rows.Count);
-                dg.CurrentCell = dg.Rows[1].Cells["nazwa"];
-                ((DataTable)dg.DataSource).Select("sn = '" + d.sn + "'")[0]["wybrana"] = 1;
+                Ui.Tick(dg, dg.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["sn"].Value.ToString() == d.sn).Index, "wybrana");
                 Ui.Click(w, "btDalej");
                 var wz = Application.OpenForms.OfType<WZ>().Last();
                 var rows = wz.pozWZ.dtPozycje.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).ToList();
@@ -365,13 +364,12 @@ namespace Serwis.Tests
                 Ui.Field<TextBox>(f, "tbIlosc").Text = "30";
                 Ui.Click(f, "btOdswiez");
                 r = g.Rows.Cast<DataGridViewRow>().Single(x => Convert.ToInt32(x.Cells["pid"].Value) == d.wzPoz);
-                r.Cells["zwrocono"].Value = 1;
-                r.Cells["monit"].Value = 1;
+                Ui.Tick(g, r.Index, "zwrocono");
+                Ui.Tick(g, r.Index, "monit");
                 g.CurrentCell = r.Cells["data_monitu"];
                 Call(f, "dgWZ_CellClick", g, new DataGridViewCellEventArgs(g.Columns["data_monitu"].Index, r.Index));
                 Ui.Field<DateTimePicker>(f, "dtp").Value = DateTime.Today.AddDays(7);
-                r.Cells["id_autora_monitu"].Value = autor;
-                g.EndEdit();
+                Ui.Choose(g, r.Index, "id_autora_monitu", "Autor " + d.g);
                 Ui.Click(f, "btOk");
                 var t = MainForm.db.GetDTFromDB("SELECT zwrocono, monit, data_monitu, id_autora_monitu FROM wz_poz WHERE pid = " + d.wzPoz).Rows[0];
                 Assert.Equal(1, t["zwrocono"]);

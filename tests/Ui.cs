@@ -178,6 +178,24 @@ namespace Serwis.Tests
             (odbiorca ? kp.gbOdbiorca : kp.gbKlient).Controls.OfType<Button>().First().PerformClick();
         }
 
+        /// <summary>Picks a shown name in a grid's combo cell through the cell's editor, as a user does; the edit then ends.</summary>
+        public static void Choose(DataGridView g, int row, string column, string name)
+        {
+            g.CurrentCell = g[column, row];
+            g.BeginEdit(false);
+            var cb = (ComboBox)g.EditingControl;
+            cb.SelectedIndex = cb.FindStringExact(name);
+            g.EndEdit();
+        }
+
+        /// <summary>Turns a grid's tick box over with Space, as a user does; the edit then ends.</summary>
+        public static void Tick(DataGridView g, int row, string column)
+        {
+            g.CurrentCell = g[column, row];
+            Call(g, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Space));
+            g.EndEdit();
+        }
+
         public static void Pump(int ms = 300)
         {
             var end = DateTime.Now.AddMilliseconds(ms);

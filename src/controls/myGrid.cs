@@ -270,6 +270,88 @@ namespace servis.controls
 
         }
 
+        /// <summary>
+        /// Mono's combo cell takes the shown name for its value, shows the value as it is and opens
+        /// its list on the first item: this one maps the name to its ValueMember and back, and opens
+        /// on the cell's own item. As on .NET, a value that is not in the list shows empty; a name
+        /// that is not in it keeps the value.
+        /// </summary>
+        class ComboCell : DataGridViewComboBoxCell
+        {
+            bool Lista { get { return DataSource is DataTable && !string.IsNullOrEmpty(ValueMember); } }
+
+            DataRow Wiersz(string kolumna, object v)
+            {
+                return ((DataTable)DataSource).AsEnumerable().FirstOrDefault(r => Convert.ToString(r[kolumna]) == Convert.ToString(v));
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                if (!Lista) return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+                DataRow r = Wiersz(DisplayMember, formattedValue);
+                return r != null ? r[ValueMember] : Value;
+            }
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                if (!Lista) return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+                DataRow r = Wiersz(ValueMember, value);
+                return r != null ? Convert.ToString(r[DisplayMember]) : "";
+            }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                ComboBox cb = (ComboBox)DataGridView.EditingControl;
+                cb.SelectedIndex = cb.FindStringExact(Convert.ToString(initialFormattedValue));
+            }
+        }
+
+        /// <summary>
+        /// Combo columns get the cell above; the designer's settings of the cell go with it.
+        /// </summary>
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            DataGridViewComboBoxColumn c = e.Column as DataGridViewComboBoxColumn;
+            if (c != null && c.CellTemplate.GetType() == typeof(DataGridViewComboBoxCell))
+                c.CellTemplate = new ComboCell { DisplayStyle = c.DisplayStyle, FlatStyle = c.FlatStyle, DataSource = c.DataSource, DisplayMember = c.DisplayMember, ValueMember = c.ValueMember };
+            base.OnColumnAdded(e);
+        }
+
+        /// <summary>
+        /// Mono ticks a check box cell only for a bool value, whatever its TrueValue: a cell of
+        /// another type is drawn here as ticked when its value is the TrueValue (1 when none is set).
+        /// </summary>
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            DataGridViewCheckBoxCell c = e.RowIndex < 0 || e.ColumnIndex < 0 ? null : this[e.ColumnIndex, e.RowIndex] as DataGridViewCheckBoxCell;
+            if (e.Handled || c == null || e.Value is bool || (c.IsInEditMode && c.EditingCellValueChanged)) return;
+            e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+            CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.CellBounds.X + (e.CellBounds.Width - 13) / 2, e.CellBounds.Y + (e.CellBounds.Height - 13) / 2),
+                Zaznaczony(c) ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
+            e.Handled = true;
+        }
+
+        static bool Zaznaczony(DataGridViewCheckBoxCell c)
+        {
+            return string.Equals(Convert.ToString(c.Value), Convert.ToString(c.TrueValue ?? 1), StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// A click or Space on such a cell starts from its drawn tick, which Mono then turns over.
+        /// </summary>
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        {
+            DataGridViewCheckBoxCell c = e.RowIndex < 0 ? null : this[e.ColumnIndex, e.RowIndex] as DataGridViewCheckBoxCell;
+            if (c != null && !c.ReadOnly && !c.EditingCellValueChanged && !(c.Value is bool))
+            {
+                c.EditingCellFormattedValue = Zaznaczony(c);
+                c.EditingCellValueChanged = true;
+            }
+            base.OnCellContentClick(e);
+        }
+
         bool is1 = false;
         /// <summary>
         /// is1 blocks re-entry, because assigning cell values below can raise DataError again.

@@ -88,6 +88,7 @@ namespace servis.steps
             dg.RowHeadersVisible = false;
             dg.BackgroundColor = Color.White;
             dg.NoColumnForResize = -1;
+            dg.LpVisible = false;
             dg.Location = new Point(12, 40);
             dg.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             Controls.AddRange(new Control[] { l, dg });
