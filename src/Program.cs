@@ -54,6 +54,12 @@ namespace servis
                 }
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
+                // As .NET Framework does when no handler is set: an error in an event handler shows
+                // the error dialog and the program goes on; Abort quits at once.
+                Application.ThreadException += (s, e) =>
+                {
+                    if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort) Environment.Exit(0);
+                };
                 Application.Run(new MainForm());
                 if (Database.LogWriter != null)
                     Database.LogWriter.Close();

@@ -293,7 +293,8 @@ namespace Serwis.Tests
             Ui.Run(() =>
             {
                 Session();
-                string sn = Guid.NewGuid().ToString("N").Substring(0, 10);
+                // a device serial whose product has no decision in produkcja: its homologations come from nj_pg
+                string sn = (DateTime.Now.Ticks % 100000000000).ToString("D11") + "1";
                 int us = Int($"INSERT INTO uslugi_serwisowe (id, nazwa) SELECT max(id) + 1, 'Czyszczenie {sn}' FROM uslugi_serwisowe RETURNING pid");
                 var f = Naprawiony(sn, us, 0);
                 int pp = Int($"SELECT pid FROM pr_poz WHERE id_dok = {f.pr.id}");

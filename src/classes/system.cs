@@ -527,6 +527,9 @@ namespace servis.classes
         public static void FillComboBox(ComboBox cb, bool addEmpty, string dispalyMember, string valueMember, DataTable dt)
         {
             if (dt == null) return;
+            // Where the table lacks the value member, .NET selects nothing on SelectedValue and Mono
+            // throws: the column is added, empty, so Mono selects nothing too.
+            if (!dt.Columns.Contains(valueMember)) dt.Columns.Add(valueMember);
             cb.DisplayMember = dispalyMember;
             cb.ValueMember = valueMember;
             cb.DataSource = dt;
