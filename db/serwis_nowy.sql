@@ -35,7 +35,7 @@ CREATE TABLE konfig (
 CREATE TABLE serwisy (
     nazwa text,
     skrot text,
-    pid integer,
+    pid integer PRIMARY KEY,
     id integer,
     kod text,
     miasto text,

@@ -142,6 +142,7 @@ namespace servis
             if (MessageBox.Show("Czy usunąć pozycję?", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 Items.Delete();
+                PrzeliczSumy();
             }
             dgPozKl_RowLeave(null, null);
         }
@@ -203,9 +204,10 @@ namespace servis
         bool Save()
         {
             
-            // Any row with a missing or zero price or quantity blocks every save path: save,
-            // print, finish, SAP send and goods issue.
-            var d = Items.dtPozycje.AsEnumerable().Where(r => r.IsNull("cena") || r.IsNull("ilosc") || r.Field<decimal>("cena") == 0 || r.Field<int>("ilosc") == 0);
+            // Any row with a missing price or quantity, or a zero one, blocks every save path: save,
+            // print, finish, SAP send and goods issue. Shipping index 2 zeroes its prices, so there
+            // a zero price passes.
+            var d = Items.dtPozycje.AsEnumerable().Where(r => r.IsNull("cena") || r.IsNull("ilosc") || (r.Field<decimal>("cena") == 0 && hrWysylka.SelectedIndex != 2) || r.Field<int>("ilosc") == 0);
             if (d.Count() > 0)
             {
                 MessageBox.Show("Uzupełnij ilość i cenę");
@@ -499,6 +501,7 @@ namespace servis
                 {
                     Items.dtPozycje.Rows[i]["cena"] = Items.dtPozycje.Rows[i]["cena_po_rabat"] = Items.dtPozycje.Rows[i]["wartosc"] = Items.dtPozycje.Rows[i]["wartosc_po_rabat"] = 0;
                 }
+                PrzeliczSumy();
             }
         }
 

@@ -232,7 +232,7 @@ LEFT JOIN naprawy_kategorie AS X ON X.pid_naprawy = pr_naprawy.pid
 LEFT JOIN kat_napraw K1 ON K1.pid = X.pid_kat1
 LEFT JOIN kat_napraw K2 ON K2.pid = X.pid_kat2
 LEFT JOIN kat_napraw K3 ON K3.pid = X.pid_kat3
-WHERE {0} ORDER BY pr_naprawy.pid", where));
+WHERE {0} ORDER BY pr_naprawy.pid", where == "" ? "TRUE" : where));
 
                 // Runs only when no code, serial or name was given. It loops backwards so RemoveAt
                 // does not shift rows not yet visited. With cbPodzespol checked, serials found in

@@ -629,6 +629,8 @@ namespace servis
             row["nazwa"] = "TELNELIX";
             row["pid"] = 100;
             (this.cbSerwis.DataSource as DataTable).Rows.Add(row);
+            // Mono drops the selection of the blank row when the table gains a row; .NET keeps it.
+            this.cbSerwis.SelectedIndex = 0;
             // White selection colours make selected rows look unselected.
             this.dgQuery.DefaultCellStyle.SelectionBackColor = Color.FromArgb(0xff, 0xff, 0xff);
             this.dgQuery.DefaultCellStyle.SelectionForeColor = Color.FromArgb(0, 0, 0);

@@ -173,6 +173,10 @@ namespace Serwis.Tests
                 Ui.When("Oddzial", f => { Set(f, "tbNazwa", "Oddział " + U); Set(f, "tbSkrot", "O" + U); Set(f, "tbID", id); Ui.Click(f, "btZapisz"); });
                 Press(Tab<slownik>("btOddzialy_Click"), "Nowy");
                 Assert.Equal("O" + U + "|" + id, Sql("SELECT skrot || '|' || pid FROM serwisy WHERE id = @p0", int.Parse(id)));
+                // a taken ID is refused
+                Ui.When("Oddzial", f => { Set(f, "tbNazwa", "Drugi " + U); Set(f, "tbSkrot", "D" + U); Set(f, "tbID", id); Ui.Click(f, "btZapisz"); });
+                Press(Tab<slownik>("btOddzialy_Click"), "Nowy");
+                Assert.Equal(1L, Sql("SELECT count(*) FROM serwisy WHERE id = @p0", int.Parse(id)));
                 Sql("DELETE FROM serwisy WHERE id = @p0", int.Parse(id));
                 End();
             });
@@ -287,6 +291,10 @@ namespace Serwis.Tests
                 Sql("INSERT INTO wyroby (nazwa, kod_wyr) VALUES (@p0, @p1), (@p2, @p1 + 1)", "Kasa Alfa " + U, kod, "Kasa Beta " + U);
                 var k = Tab<KategorieNapraw>("btKatNapraw_Click");
                 var g = Ui.Field<myGrid>(k, "dgTree");
+                // Zapisz and Zakończ lie inside the tab at the main window's start size
+                var tab = MainForm.Instance.tcMain.SelectedTab;
+                foreach (var bt in new[] { Ui.Field<Button>(k, "btZapisz"), Ui.Field<Button>(k, "btZakoncz") })
+                    Assert.True(tab.ClientRectangle.Contains(tab.RectangleToClient(bt.RectangleToScreen(bt.ClientRectangle))), bt.Text);
                 int colA = g.Columns["A" + U].Index;
 
                 // A top-level category ticked for kasa A only, then its child.

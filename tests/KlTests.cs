@@ -127,6 +127,7 @@ namespace Serwis.Tests
                     Ui.Answer(DialogResult.Yes);
                     Ui.Click(f, "btUsun");
                     Assert.Equal(2, dt.Rows.Count);
+                    Assert.Equal(dt.AsEnumerable().Sum(r => r.Field<decimal>("wartosc")), decimal.Parse(Ui.Field<TextBox>(f, "tbSumaKlienta").Text));
 
                     var towar = dt.AsEnumerable().Single(r => r["nazwa"].ToString() == "Towar " + U);
                     towar["cena"] = 0m;
@@ -152,6 +153,12 @@ namespace Serwis.Tests
                     Assert.Single(pdf);
                     foreach (var s in new[] { "Towar " + U, "Kurier " + U, "suma: 130,00", "platnik: Dystrybutor " + U, "platnikKunde: 0011" + U, "platnosc: Za pobraniem" })
                         Assert.Contains(s, pdf[0]);
+
+                    // warranty goods and transport: every price zeroed, and saved so
+                    Ui.Field<ComboBox>(f, "hrWysylka").SelectedIndex = 2;
+                    Assert.Equal("0,00", Ui.Field<TextBox>(f, "tbSumaKlienta").Text);
+                    Assert.Equal("Zapisano poprawnie", Zapisz(f));
+                    Assert.Equal(0m, Sql("SELECT sum(abs(cena)) FROM kl_poz WHERE id_dok = @p0", f.Calculation.id));
                 }
                 finally { End(); }
             });

@@ -201,6 +201,12 @@ namespace Serwis.Tests
                 var x = Export(f, "btEksport");
                 Assert.Equal(Headers(g), x[0][0]);
                 Assert.Contains(d.sn, x[0][1]);
+
+                // no filter at all: X clears the dates, and neither a code nor a name
+                Ui.Click(f, "btZeruj");
+                Ui.Field<TextBox>(f, "tbKodWyrobu").Text = "";
+                Ui.Click(f, "btOk");
+                Assert.Contains(d.sn, Column(g, "sn"));
                 f.Close();
             });
         }
@@ -246,8 +252,7 @@ namespace Serwis.Tests
                 var d = Zrob();
                 var f = Open(new xlsWskazniki());
                 Ui.Field<ComboBox>(f, "cbLogin").SelectedValue = d.tech;
-                Ui.Field<ComboBox>(f, "cbSerwis").SelectedValue = 1;
-                Ui.Click(f, "btOk");
+                Ui.Click(f, "btOk"); // the branch left blank: every branch
                 var g = Grid(f, "dgQuery");
                 Assert.Equal(new[] { "U", "P" }, Column(g, "jakie"));
                 Assert.Equal(new[] { "4", "4" }, Column(g, "wskaznik"));
@@ -356,7 +361,7 @@ namespace Serwis.Tests
                 Assert.Equal("Klient " + d.g, r.Cells["klient"].Value);
                 var x1 = Export(f, "btExcel");
                 Assert.Equal(Headers(g), x1[0][0]);
-                Assert.Contains(x1[0], row => row.Contains("W" + d.g));
+                Assert.Contains(x1[0], row => row.Contains("W" + d.g) && row.Contains(DateTime.Today.AddDays(-35).ToString("yyyy-MM-dd")));
 
                 Ui.Field<TextBox>(f, "tbIlosc").Text = "40";
                 Ui.Click(f, "btOdswiez");

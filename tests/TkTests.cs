@@ -104,8 +104,8 @@ namespace Serwis.Tests
                 // product codes chosen in WybierzKodyTK
                 Ui.When("WybierzKodyTK", w =>
                 {
-                    var t = (DataTable)Ui.Field<BindingSource>(w, "bs").DataSource;
-                    t.Select($"kod_wyr = '{kod:00000}'")[0]["cb"] = 1;
+                    var k = Ui.Field<DataGridView>(w, "dgKodyWyrobów");
+                    Ui.Tick(k, k.Rows.Cast<DataGridViewRow>().First(r => r.Cells["kod"].Value.ToString() == kod.ToString("00000")).Index, "cb");
                     Ui.Click(w, "btOk");
                 });
                 Ui.Click(f, "btKody");
@@ -152,8 +152,8 @@ namespace Serwis.Tests
                 Ui.Click(f, "btCzysc3");
                 Ui.When("WybierzKodyTK", w =>
                 {
-                    var t = (DataTable)Ui.Field<BindingSource>(w, "bs").DataSource;
-                    t.Select($"pid = {dk}")[0]["cb"] = 1;
+                    var k = Ui.Field<DataGridView>(w, "dgKodyDK");
+                    Ui.Tick(k, k.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["pid2"].Value == dk).Index, "cb2");
                     Ui.Click(w, "btOk");
                 });
                 Ui.Click(f, "btKodDK");

@@ -200,6 +200,8 @@ namespace Serwis.Tests
                 Assert.Contains("ZN odbiorca " + g, tekst);
                 Assert.Contains("ZN platnik " + g, tekst);
                 Assert.Contains("Kasa ZN " + g, tekst);
+                Assert.Contains(sn1, tekst);
+                Assert.Contains("nie drukuje paragonów", tekst);
                 Assert.Contains("kurier: DPD", tekst);
                 Assert.Contains("list: 1234567890123A", tekst);
             });
@@ -311,7 +313,8 @@ namespace Serwis.Tests
                 string g = Guid.NewGuid().ToString("N").Substring(0, 8);
                 int kl = Klient("ZN klient " + g, "");
                 int id = ZapisanyZn(g, kl, false), id2 = ZapisanyZn(g, kl, false), id3 = ZapisanyZn(g, kl, false);
-                Db("UPDATE rma SET status = 2 WHERE pid = @p0", id2);
+                string list = DateTime.Now.Ticks.ToString().Substring(5, 11);
+                Db("UPDATE rma SET status = 2, list = @p1 WHERE pid = @p0", id2, list);
                 MainForm.Instance.GetType().GetMethod("btPrzegladRMA_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainForm.Instance, new object[] { null, null });
                 var p = Application.OpenForms.OfType<Przeglad>().Last();
                 var dg = Ui.Field<DataGridView>(p, "dgDokum");
@@ -322,6 +325,10 @@ namespace Serwis.Tests
                 Assert.Equal(System.Drawing.Color.FromArgb(255, 255, 0), moj.DefaultCellStyle.BackColor);
                 Ui.Field<TextBox>(p, "tbFind").Text = "ZN klient " + g;
                 Assert.Equal(3, dg.Rows.Count);
+                // six digits or more find a ZN by its waybill
+                Ui.Field<TextBox>(p, "tbFind").Text = list;
+                Assert.Equal(id2, dg.Rows.Cast<DataGridViewRow>().Single().Cells["clId"].Value);
+                Ui.Field<TextBox>(p, "tbFind").Text = "ZN klient " + g;
 
                 // Przyjmij: refused for status 2, makes the PZ for status 1
                 dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["status"].Value == 2).Cells["clNr"];

@@ -76,7 +76,7 @@ namespace servis.AppReports
 
             // tabela: Lp. i te kolumny z listy, które ma tabela pozycji
             var kol = Enumerable.Range(0, kolumny.GetLength(0)).Where(i => poz.Columns.Contains(kolumny[i, 0])).ToList();
-            szer = new[] { 0.06f }.Concat(kol.Select(i => i == 0 ? 0.94f - 0.16f * (kol.Count - 1) : 0.16f)).ToArray();
+            szer = null;
             linie.Add(new Linia { k = new[] { "Lp." }.Concat(kol.Select(i => kolumny[i, 1])).ToArray(), bold = true });
             for (int r = 0; r < poz.Rows.Count; r++)
                 linie.Add(new Linia { k = new[] { (r + 1).ToString() }.Concat(kol.Select(i => poz.Rows[r][kolumny[i, 0]].ToString())).ToArray() });
@@ -127,14 +127,15 @@ namespace servis.AppReports
             RectangleF m = new RectangleF(mb.X * 0.72f, mb.Y * 0.72f, mb.Width * 0.72f, mb.Height * 0.72f);
             float y = m.Top;
             using (Font fn = new Font(FontFamily.GenericSansSerif, 9), fb = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold))
-            using (StringFormat sf = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap })
             {
+                if (szer == null) szer = Szerokosci(e.Graphics, fn, fb, m.Width);
                 for (; nastepna < linie.Count; nastepna++)
                 {
                     Linia l = linie[nastepna];
                     Font f = l.bold ? fb : fn;
-                    // wiersz tekstu zawija się na szerokość strony, wiersz tabeli ma jedną linię
-                    float h = l.k.Length == 1 ? Math.Max(e.Graphics.MeasureString(l.k[0], f, (int)m.Width).Height, f.GetHeight(e.Graphics)) : f.GetHeight(e.Graphics);
+                    // wiersz tekstu zawija się na szerokość strony, komórka tabeli na szerokość kolumny
+                    float h = l.k.Length == 1 ? Math.Max(e.Graphics.MeasureString(l.k[0], f, (int)m.Width).Height, f.GetHeight(e.Graphics))
+                        : Enumerable.Range(0, l.k.Length).Max(i => e.Graphics.MeasureString(l.k[i], f, (int)szer[i] - 4).Height);
                     if (y + h > m.Bottom && y > m.Top)
                     {
                         e.HasMorePages = true;
@@ -147,8 +148,8 @@ namespace servis.AppReports
                         float x = m.Left;
                         for (int i = 0; i < l.k.Length; i++)
                         {
-                            float w = szer[i] * m.Width;
-                            e.Graphics.DrawString(l.k[i], f, Brushes.Black, new RectangleF(x, y, w - 4, h), sf);
+                            float w = szer[i];
+                            e.Graphics.DrawString(l.k[i], f, Brushes.Black, new RectangleF(x, y, w - 4, h));
                             x += w;
                         }
                         e.Graphics.DrawLine(Pens.Gray, m.Left, y + h, m.Right, y + h);
@@ -157,6 +158,24 @@ namespace servis.AppReports
                 }
             }
             e.HasMorePages = false;
+        }
+
+        /// <summary>
+        /// Szerokości kolumn tabeli w punktach: każda na swój najdłuższy tekst, a Nazwa i Opis
+        /// dzielą resztę strony i zawijają się w niej.
+        /// </summary>
+        float[] Szerokosci(Graphics g, Font fn, Font fb, float strona)
+        {
+            var tab = linie.Where(l => l.k.Length > 1).ToList();
+            float[] w = new float[tab[0].k.Length];
+            foreach (Linia l in tab)
+                for (int i = 0; i < w.Length; i++)
+                    w[i] = Math.Max(w[i], g.MeasureString(l.k[i], l.bold ? fb : fn).Width + 4);
+            var zawijane = Enumerable.Range(0, w.Length).Where(i => tab[0].k[i] == "Nazwa" || tab[0].k[i] == "Opis").ToList();
+            float reszta = strona - Enumerable.Range(0, w.Length).Except(zawijane).Sum(i => w[i]), chca = zawijane.Sum(i => w[i]);
+            foreach (int i in zawijane)
+                if (chca > reszta) w[i] = reszta * w[i] / chca;
+            return w;
         }
     }
 }

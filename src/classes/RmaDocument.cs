@@ -155,7 +155,7 @@ namespace servis.classes
             {
                 MessageBox.Show("Brak serwisu (tabela - serwisy)");
             }
-            dtDokumenty = Database.GetDTFromDB("SELECT ('ZN/' || LPAD(nr::text,5,'0') || '/' || skrot) AS nr, data, login, klienci.nazwa, rma.id, rma.status, rma.kurier, rma.opis_anulowania FROM rma, klienci, serwisy WHERE id_serwisu = serwisy.id AND id_klienta = klienci.id AND data >= '" + DateFrom + "' AND data <= '" + DateTo + "'" + (uzytkownicy.UserInfo.id_serwisu != 1 ? " AND id_serwisu = " + uzytkownicy.UserInfo.id_serwisu : " ") + " ORDER BY data DESC, nr DESC, id_serwisu");
+            dtDokumenty = Database.GetDTFromDB("SELECT ('ZN/' || LPAD(nr::text,5,'0') || '/' || skrot) AS nr, data, login, klienci.nazwa, rma.id, rma.status, rma.kurier, rma.opis_anulowania, rma.list FROM rma, klienci, serwisy WHERE id_serwisu = serwisy.id AND id_klienta = klienci.id AND data >= '" + DateFrom + "' AND data <= '" + DateTo + "'" + (uzytkownicy.UserInfo.id_serwisu != 1 ? " AND id_serwisu = " + uzytkownicy.UserInfo.id_serwisu : " ") + " ORDER BY data DESC, nr DESC, id_serwisu");
 
             if (uzytkownicy.UserInfo.id_serwisu == 1)
             {

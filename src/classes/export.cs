@@ -66,7 +66,9 @@ namespace servis.classes
                             // Text format by default; the patterns below switch it for values that
                             // look numeric or like dates.
                             r.Style.Numberformat.Format = "@";
-                            string s = Convert.ToString(dgv[cell, row].Value).Trim();
+                            // Dates are read as the program's own hosts wrote them, whatever the culture here.
+                            object v = dgv[cell, row].Value;
+                            string s = v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(v).Trim();
                             
                             //format złotowy uwzględniając ułamki
                             if (Regex.IsMatch(s, "^[0-9]{1,10},[0-9]{1,2}$"))

@@ -619,6 +619,9 @@ namespace servis.classes
                 }
             }
             f.TopLevel = false; // Mono refuses an MDI child inside a TabPage
+            // Windows draws no caption on a form with neither a control box nor a text; Mono does,
+            // and pushes the form's bottom out of the tab.
+            if (!f.ControlBox && f.Text == "") f.FormBorderStyle = FormBorderStyle.None;
             
             // The leading space and padding to tabWide keep tab widths uniform. SetTabPageName
             // applies the same layout, so trimmed comparisons still match.
