@@ -9,7 +9,7 @@ namespace servis
 {
     /// <summary>
     /// Rated supply voltage and current per product code (napiecia_prady), printed on the
-    /// nameplate. Rows are added, changed and deleted in the grid and written on Zapisz.
+    /// nameplate. Rows are added (Dodaj), changed and deleted in the grid and written on Zapisz.
     /// </summary>
     public class NapieciaPrady : myForm
     {
@@ -33,7 +33,12 @@ namespace servis
         {
             if (dgNapiecia.CurrentRow == null || dgNapiecia.CurrentRow.IsNewRow) return;
             if (MessageBox.Show("Na pewno usunąć?", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
-                dgNapiecia.Rows.Remove(dgNapiecia.CurrentRow);
+            {
+                DataRowView v = (DataRowView)dgNapiecia.CurrentRow.DataBoundItem;
+                // no current cell while the row goes: Mono would write the cell being edited into the row that follows
+                dgNapiecia.CurrentCell = null;
+                v.Row.Delete(); // Mono's Rows.Remove leaves the bound row
+            }
         }
 
         private void btZapisz_Click(object sender, EventArgs e)
@@ -83,7 +88,7 @@ namespace servis
             dgNapiecia = new myGrid
             {
                 Location = new Point(12, 12), Size = new Size(460, 300), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
-                MultiSelect = false, NoColumnForResize = -1, AllowUserToAddRows = true, AllowUserToDeleteRows = false,
+                MultiSelect = false, NoColumnForResize = -1, AllowUserToDeleteRows = false,
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
             };
             dgNapiecia.DataBindingComplete += (s, e) =>
@@ -94,14 +99,18 @@ namespace servis
                 dgNapiecia.Columns["prad"].HeaderText = "Prąd";
             };
             dgNapiecia.Error = (s, e) => { MessageBox.Show("Kod wyrobu musi być liczbą"); e.Cancel = true; };
+            // myGrid turns the grid's own new-row line off, as in the other forms: Dodaj adds the row
+            var btDodaj = new myButton { Text = "Dodaj", Location = new Point(154, 322), Size = new Size(75, 23), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, FlatStyle = FlatStyle.Flat };
+            btDodaj.Click += (s, e) => { dt.Rows.Add(dt.NewRow()); dgNapiecia.CurrentCell = dgNapiecia["kod_wyr", dgNapiecia.Rows.Count - 1]; };
             var btUsun = new myButton { Text = "Usuń", Location = new Point(235, 322), Size = new Size(75, 23), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, FlatStyle = FlatStyle.Flat };
             btUsun.Click += btUsun_Click;
             var btZapisz = new myButton { Text = "Zapisz", Location = new Point(316, 322), Size = new Size(75, 23), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, FlatStyle = FlatStyle.Flat };
             btZapisz.Click += btZapisz_Click;
             var btZamknij = new myButton { Text = "Zamknij", Location = new Point(397, 322), Size = new Size(75, 23), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, FlatStyle = FlatStyle.Flat };
             btZamknij.Click += (s, e) => Close();
-            Controls.AddRange(new Control[] { dgNapiecia, btUsun, btZapisz, btZamknij });
+            // the size first: the anchored buttons keep their place in it
             ClientSize = new Size(484, 357);
+            Controls.AddRange(new Control[] { dgNapiecia, btDodaj, btUsun, btZapisz, btZamknij });
             Text = "Napięcia i prądy";
         }
     }

@@ -205,6 +205,7 @@ namespace Serwis.Tests
                 {
                     Assert.Equal("P1" + g, Ui.Field<TextBox>(z, "tbSN").Text);
                     Ui.Field<TextBox>(z, "tbSN").Text = "P2" + g;
+                    Ui.Field<CheckBox>(z, "cbDruk").Checked = false;
                     Ui.Click(z, "btOk");
                 });
                 Ui.Click(f, "btZmień");
@@ -222,11 +223,13 @@ namespace Serwis.Tests
                 Assert.NotNull(pdf);
                 Assert.Contains("M1" + g, pdf);
                 Assert.DoesNotContain("D1" + g, pdf);
+                Assert.DoesNotContain("P2" + g, pdf); // not marked for the card
 
                 // Zapisz with a new serial: the components go over to that device
                 Ui.Field<TextBox>(f, "tbNowySN").Text = sn2;
                 Ui.Click(f, "btZapisz");
                 Assert.Equal(2L, Nj($"SELECT count(*) FROM podzespoly p JOIN urzadzenia u ON u.id_urz = p.id_urz WHERE u.nr_urz = '{sn2}'"));
+                Assert.Equal(0L, Nj($"SELECT count(*) FROM podzespoly WHERE id_urz = {urz}")); // what Drukuj wrote is not written again
                 Assert.True(f.IsDisposed);
             });
         }
@@ -268,14 +271,25 @@ namespace Serwis.Tests
                 // the rated voltage and current of the code, entered in Napięcia i prądy
                 var np = new NapieciaPrady();
                 np.Show();
-                var dt = Ui.Field<DataTable>(np, "dt");
-                DataRow r = dt.NewRow();
-                r["kod_wyr"] = kod;
-                r["napiecie"] = "230 V";
-                r["prad"] = "0,5 A";
-                dt.Rows.Add(r);
-                Call(np, "btZapisz_Click", null, EventArgs.Empty);
+                Func<string, Button> bt = napis => np.Controls.OfType<Button>().Single(b => b.Text == napis);
+                Assert.True(np.ClientRectangle.Contains(bt("Usuń").Bounds));
+                var siatka = Ui.Field<DataGridView>(np, "dgNapiecia");
+                Action<int, string, string> wpisz = (w, kol, v) => { siatka.CurrentCell = siatka[kol, w]; siatka.BeginEdit(true); siatka.EditingControl.Text = v; siatka.EndEdit(); };
+                foreach (int k in new[] { kod, kod + 1 })
+                {
+                    bt("Dodaj").PerformClick();
+                    int w = siatka.CurrentCell.RowIndex;
+                    wpisz(w, "kod_wyr", k.ToString());
+                    wpisz(w, "napiecie", "230 V");
+                    wpisz(w, "prad", "0,5 A");
+                }
+                bt("Zapisz").PerformClick();
                 Assert.Equal("230 V", Str($"SELECT napiecie FROM napiecia_prady WHERE kod_wyr = {kod}"));
+                siatka.CurrentCell = siatka.Rows.Cast<DataGridViewRow>().Single(x => Convert.ToInt32(x.Cells["kod_wyr"].Value) == kod + 1).Cells["prad"];
+                Ui.Answer(DialogResult.Yes);
+                bt("Usuń").PerformClick();
+                bt("Zapisz").PerformClick();
+                Assert.Equal("0|0,5 A", Str($"SELECT count(*) FILTER (WHERE kod_wyr = {kod + 1}) || '|' || max(prad) FILTER (WHERE kod_wyr = {kod}) FROM napiecia_prady"));
                 np.Close();
 
                 // the nameplate printed with them

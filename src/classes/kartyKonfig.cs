@@ -107,6 +107,7 @@ namespace servis.classes
         /// <param name="idUrz">id urządzenia sn; 0 - szukane po sn</param>
         public void ZmienUrzadzenie(string sn, string nowySn, int idUrz)
         {
+            bool zapisane = false;
             Wykonaj(() =>
             {
                 if (idUrz == 0) idUrz = IdUrz(sn);
@@ -146,7 +147,10 @@ namespace servis.classes
                             "u", cel, "l", lp, "n", nr, "k", kod, "w", wer, "d", druk).ExecuteNonQuery();
                 }
                 db.EndTransaction();
+                zapisane = true;
             }, true);
+            // the grid shows what is now stored, so a second save (Drukuj, then Zapisz) writes nothing twice
+            if (zapisane) PrzeladujPodzespoly(string.IsNullOrEmpty(nowySn) ? sn : nowySn);
         }
 
         public void ZmienMAC(string sn, string mac)

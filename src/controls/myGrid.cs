@@ -657,11 +657,12 @@ namespace servis.controls
         }
 
         /// <summary>
-        /// In tree mode the caret counter starts at the end of the cell text.
+        /// In tree mode the caret counter starts at the end of the cell text. A cell of the new-row
+        /// line holds no value yet on Mono (DBNull on .NET).
         /// </summary>
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
-            drzewoPos = drzewoStartPos = CurrentCell.Value.ToString().Length;
+            drzewoPos = drzewoStartPos = Convert.ToString(CurrentCell.Value).Length;
 
             base.OnCellBeginEdit(e);
         }

@@ -41,7 +41,7 @@ namespace wydrukKart
     public class kartyKonfig
     {
         /// <summary>Prints the configuration card of the device with serial sn: its name, serial and production
-        /// date, and its components (nj_pg podzespoly). Printer and margins (mm) come from the konfig row of user
+        /// date, and its components marked for the card (nj_pg podzespoly.druk_kk). Printer and margins (mm) come from the konfig row of user
         /// idu (nazwa_drukarki_kk, margines, margines_gorny) in serwis_nowy, or serwis_test when testowyPostgres.</summary>
         public void DrukujKarte(string sn, int idu, bool testowyPostgres)
         {
@@ -51,7 +51,7 @@ namespace wydrukKart
             {
                 u = Tabela(c, "SELECT u.id_urz, trim(u.nr_urz) AS nr_urz, u.data_prod, w.nazwa_wyr FROM urzadzenia u LEFT JOIN wyroby w ON w.kod_wyr = u.kod_wyr WHERE u.nr_urz = @p",
                     sn.TrimStart('0').PadLeft(12, '0')).Rows[0];
-                podz = Tabela(c, "SELECT p.kod_wyr, w.nazwa_wyr, trim(p.nr_podz) AS nr_podz, p.data_prod FROM podzespoly p LEFT JOIN wyroby w ON w.kod_wyr = p.kod_wyr WHERE p.id_urz = @p ORDER BY p.id_podz",
+                podz = Tabela(c, "SELECT p.kod_wyr, w.nazwa_wyr, trim(p.nr_podz) AS nr_podz, p.data_prod FROM podzespoly p LEFT JOIN wyroby w ON w.kod_wyr = p.kod_wyr WHERE p.id_urz = @p AND p.druk_kk ORDER BY p.id_podz",
                     u["id_urz"]);
             }
             using (NpgsqlConnection c = Polacz(testowyPostgres ? "serwis_test" : "serwis_nowy"))
