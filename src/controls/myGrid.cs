@@ -325,7 +325,8 @@ namespace servis.controls
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {
             base.OnCellPainting(e);
-            DataGridViewCheckBoxCell c = e.RowIndex < 0 || e.ColumnIndex < 0 ? null : this[e.ColumnIndex, e.RowIndex] as DataGridViewCheckBoxCell;
+            // the column first: reading a cell unshares its row
+            DataGridViewCheckBoxCell c = e.RowIndex < 0 || e.ColumnIndex < 0 || !(Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) ? null : this[e.ColumnIndex, e.RowIndex] as DataGridViewCheckBoxCell;
             if (e.Handled || c == null || e.Value is bool || (c.IsInEditMode && c.EditingCellValueChanged)) return;
             e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
             CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.CellBounds.X + (e.CellBounds.Width - 13) / 2, e.CellBounds.Y + (e.CellBounds.Height - 13) / 2),
@@ -657,12 +658,11 @@ namespace servis.controls
         }
 
         /// <summary>
-        /// In tree mode the caret counter starts at the end of the cell text. A cell of the new-row
-        /// line holds no value yet on Mono (DBNull on .NET).
+        /// In tree mode the caret counter starts at the end of the cell text.
         /// </summary>
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
-            drzewoPos = drzewoStartPos = Convert.ToString(CurrentCell.Value).Length;
+            drzewoPos = drzewoStartPos = CurrentCell.Value.ToString().Length;
 
             base.OnCellBeginEdit(e);
         }
