@@ -89,22 +89,6 @@ namespace Serwis.Tests
                 return r.ReadToEnd().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
-        static string[] Pdfs(DateTime od, string mark)
-        {
-            string[] found = new string[0];
-            for (int i = 0; i < 60 && found.Length == 0; i++)
-            {
-                Ui.Pump(500);
-                found = new DirectoryInfo("/var/tmp/serwis-pdf").GetFiles("*.pdf").Where(f => f.LastWriteTimeUtc >= od).Select(f =>
-                {
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + f.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-                    string t = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    return t;
-                }).Where(t => t.Contains(mark)).ToArray();
-            }
-            return found;
-        }
 
         [Fact]
         public void NowaKlIsPricedByThePayerTierRefusesAZeroPriceSavesAndPrints()

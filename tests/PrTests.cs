@@ -119,21 +119,6 @@ namespace Serwis.Tests
             return f;
         }
 
-        static string Pdf(string[] before, string text)
-        {
-            for (int i = 0; i < 60; i++)
-            {
-                Ui.Pump(250);
-                foreach (var p in System.IO.Directory.GetFiles("/var/tmp/serwis-pdf", "*.pdf").Except(before))
-                {
-                    var ps = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + p + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string t = ps.StandardOutput.ReadToEnd();
-                    ps.WaitForExit();
-                    if (t.Contains(text)) return t;
-                }
-            }
-            return null;
-        }
 
         static T Tab<T>() where T : Form
         {
@@ -176,9 +161,9 @@ namespace Serwis.Tests
                 Assert.StartsWith("Firma " + sn, Val($"SELECT dane FROM dok_klienci WHERE typ = 'pr' AND pid_dok = {id}").ToString());
                 Assert.Equal(id, Int($"SELECT id_pr FROM wz WHERE id_pz = {pz}"));
                 Ui.Field<TextBox>(f, "hrUwagi").Text = "Uwagi " + sn;
-                var before = System.IO.Directory.GetFiles("/var/tmp/serwis-pdf");
+                var od = DateTime.UtcNow;
                 Ui.Click(f, "btDrukuj");
-                string t = Pdf(before, "Uwagi " + sn);
+                string t = Ui.Pdfs(od, "Uwagi " + sn).FirstOrDefault();
                 Assert.NotNull(t);
                 foreach (var s in new[] { "spedycyjna: NIE", "Firma " + sn, "Kasa " + sn, "555" })
                     Assert.Contains(s, t);
@@ -257,9 +242,9 @@ namespace Serwis.Tests
                 string sn = Guid.NewGuid().ToString("N").Substring(0, 10);
                 var f = Naprawiony(sn);
                 Ui.Tick(f.dgPozPr, 0, "wybrana");
-                var before = System.IO.Directory.GetFiles("/var/tmp/serwis-pdf");
+                var od = DateTime.UtcNow;
                 Ui.Click(f, "btDrukujPN");
-                string t = Pdf(before, sn);
+                string t = Ui.Pdfs(od, sn).FirstOrDefault();
                 Assert.NotNull(t);
                 foreach (var s in new[] { "Uszk " + sn, "Naprawa " + sn, "Czesc " + sn, "ABC12345678", "Firma " + sn, "pogwarancyjna" })
                     Assert.Contains(s, t);

@@ -68,23 +68,6 @@ namespace Serwis.Tests
             Ui.Click(f, "btDodaj");
         }
 
-        /// <summary>Texts of the PDFs printed since 'od' that contain mark (waits for the CUPS queue).</summary>
-        static string[] Pdfs(DateTime od, string mark, int ile)
-        {
-            string[] found = new string[0];
-            for (int i = 0; i < 60 && found.Length < ile; i++)
-            {
-                Ui.Pump(500);
-                found = new DirectoryInfo("/var/tmp/serwis-pdf").GetFiles("*.pdf").Where(f => f.LastWriteTimeUtc >= od).Select(f =>
-                {
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + f.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-                    string t = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    return t;
-                }).Where(t => t.Contains(mark)).ToArray();
-            }
-            return found;
-        }
 
         [Fact]
         public void PrzegladPzListsSearchesShowsSerialsPrintsOpensAndDeletesWithTheZnBackToStatus1()

@@ -48,22 +48,6 @@ namespace Serwis.Tests
         }
         static string Sn() { return "7" + rnd.Next(10000, 99999) + rnd.Next(100000, 999999); }
 
-        /// <summary>Texts of the PDFs printed since od that contain mark (waits for the CUPS queue).</summary>
-        static string Pdf(DateTime od, string mark)
-        {
-            for (int i = 0; i < 60; i++)
-            {
-                Ui.Pump(500);
-                foreach (var f in new DirectoryInfo("/var/tmp/serwis-pdf").GetFiles("*.pdf").Where(x => x.LastWriteTimeUtc >= od))
-                {
-                    var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + f.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-                    string t = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (t.Contains(mark)) return t;
-                }
-            }
-            return null;
-        }
 
         /// <summary>A PR position of a product with one repair (finished today, no DK code) in category kat1; returns the repair pid.</summary>
         static int Naprawa(string nazwa, int kod, int kat1, int zakonczona = 1)
@@ -219,7 +203,7 @@ namespace Serwis.Tests
                 Ui.Click(f, "btDrukuj");
                 Assert.Equal("P2" + g + ",M1" + g, Nj($"SELECT string_agg(trim(nr_podz), ',' ORDER BY lp) FROM podzespoly WHERE id_urz = {urz}"));
                 Assert.Equal("P1" + g + ">P2" + g + ",D1" + g + ">", Nj($"SELECT string_agg(nr_podz || '>' || nr_podz_n, ',' ORDER BY id_podz_mod) FROM podzespoly_mod WHERE id_urz = {urz}"));
-                string pdf = Pdf(od, sn);
+                string pdf = Ui.Pdfs(od, sn).FirstOrDefault();
                 Assert.NotNull(pdf);
                 Assert.Contains("M1" + g, pdf);
                 Assert.DoesNotContain("D1" + g, pdf);
@@ -298,7 +282,7 @@ namespace Serwis.Tests
                 Ui.Field<TextBox>(t, "tbSN").Text = sn;
                 DateTime od = DateTime.UtcNow.AddSeconds(-2);
                 Call(t, "btDrukuj_Click", null, EventArgs.Empty);
-                string pdf = Pdf(od, sn);
+                string pdf = Ui.Pdfs(od, sn).FirstOrDefault();
                 Assert.NotNull(pdf);
                 Assert.Contains("Kasa " + g, pdf);
                 Assert.Contains("230 V", pdf);

@@ -196,6 +196,24 @@ namespace Serwis.Tests
             g.EndEdit();
         }
 
+        /// <summary>Texts of the PDFs printed since od into the cups-pdf folder that contain mark; waits up to 30 s for ile of them.</summary>
+        public static string[] Pdfs(DateTime od, string mark, int ile = 1)
+        {
+            string[] found = new string[0];
+            for (int i = 0; i < 60 && found.Length < ile; i++)
+            {
+                Pump(500);
+                found = new System.IO.DirectoryInfo("/var/tmp/serwis-pdf").GetFiles("*.pdf").Where(f => f.LastWriteTimeUtc >= od.ToUniversalTime()).Select(f =>
+                {
+                    var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + f.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                    string t = p.StandardOutput.ReadToEnd();
+                    p.WaitForExit();
+                    return t;
+                }).Where(t => t.Contains(mark)).ToArray();
+            }
+            return found;
+        }
+
         public static void Pump(int ms = 300)
         {
             var end = DateTime.Now.AddMilliseconds(ms);

@@ -123,22 +123,6 @@ namespace Serwis.Tests
                 .Select(t => System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(t.Substring(t.IndexOf("\r\n\r\n") + 4).Trim()))).ToArray();
         }
 
-        // Text of a PDF printed since od holding mark (waits for the cups-pdf queue).
-        static string Pdf(DateTime od, string mark)
-        {
-            for (int i = 0; i < 60; i++)
-            {
-                Ui.Pump(500);
-                foreach (var p in Directory.GetFiles("/var/tmp/serwis-pdf", "*.pdf").Where(p => File.GetLastWriteTime(p) >= od.AddSeconds(-1)))
-                {
-                    var pr = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + p + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string t = pr.StandardOutput.ReadToEnd();
-                    pr.WaitForExit();
-                    if (t.Contains(mark)) return t;
-                }
-            }
-            return null;
-        }
 
         [Fact]
         public void NowyZnWithTwoPositionsModifiedAndOneDeletedIsSavedAndPrinted()
@@ -195,7 +179,7 @@ namespace Serwis.Tests
                 Assert.Contains(nr, pytanie);
 
                 // the printout: a PDF from the cups-pdf queue with the number, the client, the payer and the position
-                string tekst = Pdf(start, "ZN odbiorca " + g);
+                string tekst = Ui.Pdfs(start.AddSeconds(-1), "ZN odbiorca " + g).FirstOrDefault();
                 Assert.Contains("ZN/" + nr + "/ZAB", tekst);
                 Assert.Contains("ZN odbiorca " + g, tekst);
                 Assert.Contains("ZN platnik " + g, tekst);
@@ -371,7 +355,7 @@ namespace Serwis.Tests
                 Ui.Field<TextBox>(p, "tbFind").Text = "ZN klient " + g;
                 dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["clId"].Value == id2).Cells["clNr"];
                 Ui.Click(p, "btDrukuj");
-                string tekst = Pdf(od, "ZN klient " + g);
+                string tekst = Ui.Pdfs(od.AddSeconds(-1), "ZN klient " + g).FirstOrDefault();
                 Assert.Contains("ZN/" + Db("SELECT nr FROM rma WHERE pid = @p0", id2).ToString().PadLeft(5, '0') + "/ZAB", tekst);
                 Assert.Contains("Kasa " + g, tekst);
 
