@@ -17,7 +17,7 @@ namespace Serwis.Tests
     public class KlTests
     {
         // digits only: pdftotext turns "fi", "ff" into ligatures
-        readonly string U = (Math.Abs(Guid.NewGuid().GetHashCode()) % 90000000 + 10000000).ToString();
+        readonly string U = Ui.Mark();
 
         static DataTable Rows(string sql, params object[] v)
         {

@@ -148,7 +148,7 @@ namespace Serwis.Tests
             Ui.Run(() =>
             {
                 Session();
-                string sn = Guid.NewGuid().ToString("N").Substring(0, 10);
+                string sn = "S" + Ui.Mark();
                 int pz = ZnPz(sn, 123.45m);
                 string warn = null;
                 var f = NowyPR(pz, w => warn = w);
@@ -239,7 +239,7 @@ namespace Serwis.Tests
             Ui.Run(() =>
             {
                 Session();
-                string sn = Guid.NewGuid().ToString("N").Substring(0, 10);
+                string sn = "S" + Ui.Mark();
                 var f = Naprawiony(sn);
                 Ui.Tick(f.dgPozPr, 0, "wybrana");
                 var od = DateTime.UtcNow;

@@ -38,7 +38,7 @@ namespace Serwis.Tests
 
         static int Int(string sql) { return Convert.ToInt32(MainForm.db.GetValueSQL(sql)); }
         static string Str(string sql) { return Convert.ToString(MainForm.db.GetValueSQL(sql)); }
-        static string G() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
+        static string G() { return rnd.Next(100000, 1000000).ToString(); }
 
         static object Nj(string sql)
         {

@@ -196,6 +196,9 @@ namespace Serwis.Tests
             g.EndEdit();
         }
 
+        /// <summary>An 8-digit mark for a test's rows; digits, as the printed font joins "ff" into one glyph that pdftotext reads as a space.</summary>
+        public static string Mark() { return (Math.Abs(Guid.NewGuid().GetHashCode()) % 90000000 + 10000000).ToString(); }
+
         /// <summary>Texts of the PDFs printed since od into the cups-pdf folder that contain mark; waits up to 30 s for ile of them.</summary>
         public static string[] Pdfs(DateTime od, string mark, int ile = 1)
         {

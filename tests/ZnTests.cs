@@ -129,7 +129,7 @@ namespace Serwis.Tests
         {
             Session(() =>
             {
-                string g = Guid.NewGuid().ToString("N").Substring(0, 8);
+                string g = Ui.Mark();
                 int kl = Klient("ZN odbiorca " + g, "zn" + g + "@klient.example"), pl = Klient("ZN platnik " + g, "");
                 string sn1 = Urzadzenie("Kasa ZN " + g), sn2 = Urzadzenie("Drukarka ZN " + g);
                 var start = DateTime.Now;
@@ -294,7 +294,7 @@ namespace Serwis.Tests
         {
             Session(() =>
             {
-                string g = Guid.NewGuid().ToString("N").Substring(0, 8);
+                string g = Ui.Mark();
                 int kl = Klient("ZN klient " + g, "");
                 int id = ZapisanyZn(g, kl, false), id2 = ZapisanyZn(g, kl, false), id3 = ZapisanyZn(g, kl, false);
                 string list = DateTime.Now.Ticks.ToString().Substring(5, 11);
