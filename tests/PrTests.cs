@@ -443,7 +443,7 @@ namespace Serwis.Tests
                 string sn = Guid.NewGuid().ToString("N").Substring(0, 10);
                 var f = Naprawiony(sn);
                 int id = f.pr.id;
-                MainForm.db.SQLCmd($"INSERT INTO naprawy_kategorie (pid_naprawy, pid_kat1, pid_kat2, pid_kat3) SELECT n.pid, 4, 5, 6 FROM pr_naprawy n, pr_poz p WHERE n.pid_pr_poz = p.pid AND p.id_dok = {id}");
+                MainForm.db.SQLCmd($"WITH k AS (INSERT INTO kat_napraw (nazwa) VALUES ('Kopia {sn}') RETURNING pid) INSERT INTO naprawy_kategorie (pid_naprawy, pid_kat1, pid_kat2, pid_kat3) SELECT n.pid, k.pid, 0, 0 FROM k, pr_naprawy n, pr_poz p WHERE n.pid_pr_poz = p.pid AND p.id_dok = {id}");
                 f.dgPozPr.CurrentCell = f.dgPozPr.Rows[0].Cells["clNazwa"];
                 Ui.Choose(f.dgPozPr, 0, "clTyp", "rękojmia");
                 Ui.Choose(f.dgPozPr, 0, "clWysylka", "odbiór własny");
@@ -459,7 +459,7 @@ namespace Serwis.Tests
                 Call(f, "tbWpiszIlosc_KeyDown", ile, new KeyEventArgs(Keys.Return));
                 Assert.Equal(3, Int($"SELECT count(*) FROM pr_poz WHERE id_dok = {id} AND sn = '{sn}'"));
                 Assert.Equal(3, Int($"SELECT count(*) FROM pr_naprawy n, pr_poz p WHERE n.pid_pr_poz = p.pid AND p.id_dok = {id} AND n.opis_naprawy2 = 'Naprawa {sn}'"));
-                Assert.Equal(3, Int($"SELECT count(*) FROM naprawy_kategorie k, pr_naprawy n, pr_poz p WHERE k.pid_naprawy = n.pid AND n.pid_pr_poz = p.pid AND p.id_dok = {id} AND k.pid_kat3 = 6"));
+                Assert.Equal(3, Int($"SELECT count(*) FROM naprawy_kategorie k, pr_naprawy n, pr_poz p WHERE k.pid_naprawy = n.pid AND n.pid_pr_poz = p.pid AND p.id_dok = {id} AND k.pid_kat1 = (SELECT pid FROM kat_napraw WHERE nazwa = 'Kopia {sn}')"));
                 f.Close();
             });
         }
