@@ -16,7 +16,6 @@ namespace Serwis.Tests
     /// <summary>KL calculations: the KL form (prices by the payer's tier, save, print), KL from a PR, sending to SAP and the order numbers back, WZ from a KL.</summary>
     public class KlTests
     {
-        // digits only: pdftotext turns "fi", "ff" into ligatures
         readonly string U = Ui.Mark();
 
         static DataTable Rows(string sql, params object[] v)

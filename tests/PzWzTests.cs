@@ -16,7 +16,6 @@ namespace Serwis.Tests
     /// <summary>PZ receipts and WZ delivery notes: Przegląd PZ/WZ, the PZ and WZ forms, printing, WZ to SAP.</summary>
     public class PzWzTests
     {
-        // digits only: pdftotext turns "fi", "ff" into ligatures
         readonly string U = Ui.Mark();
 
         static int Klient(string nazwa)
