@@ -12,6 +12,7 @@ namespace servis
 		private NpgsqlDataAdapter SQA = new NpgsqlDataAdapter();
 		private NpgsqlConnection ConnectionToDB;
 		private DateTime LastTimeErr = DateTime.Now;
+		private bool inTransaction = false;
         public static string errMsg;
         public static StreamWriter LogWriter;
 		public bool OpenDB()
@@ -57,7 +58,7 @@ namespace servis
 					if( ex.Message.ToLower().Contains("duplicate key") ) { ret = -1; break; }
                     // Only one reconnect per call: after the first retry ret is 1, so a second
                     // broken-connection error falls through to the log and returns 0.
-                    if ((ex.Message.ToLower().Contains("broken") || ex.Message.ToLower().Contains("not open")) && ret < 1)
+                    if ((ex.Message.ToLower().Contains("broken") || ex.Message.ToLower().Contains("not open")) && ret < 1 && !inTransaction)
                     {
                         ret++;
                         try
@@ -103,7 +104,7 @@ namespace servis
                         return 0;
                     }
 
-                    if ((ex.Message.ToLower().Contains("broken") || ex.Message.ToLower().Contains("not open")) && ret < 1)
+                    if ((ex.Message.ToLower().Contains("broken") || ex.Message.ToLower().Contains("not open")) && ret < 1 && !inTransaction)
                     {
                         ret++;
                         try
@@ -139,7 +140,7 @@ namespace servis
 				}
 				catch(Exception ex)
 				{
-					if(( ex.Message.ToLower().Contains("broken") || ex.Message.ToLower().Contains("not open")) && ile < 1 )
+					if(( ex.Message.ToLower().Contains("broken") || ex.Message.ToLower().Contains("not open")) && ile < 1 && !inTransaction )
 					{
 						ile++;
                         try
@@ -204,20 +205,23 @@ namespace servis
                return string.Format("Server={0};Port={1};User Id={2};Password={3};Database={4}; CommandTimeout={5};pooling=false", Setting("DbHostXeon", "10.0.0.2"), "5432", Setting("DbUser", "<db_user>"), Setting("DbPassword", "<db_password>"), dbName, "600");
         }
 		/// <summary>
-		/// Transaction statements go through SQLCmd, so a reconnect in the middle silently ends the
-		/// open transaction on the server.
+		/// Transaction statements go through SQLCmd; while a transaction is open no reconnect is
+		/// attempted, so a broken connection is reported instead of ending the transaction silently.
 		/// </summary>
 		public void BeginTransaction()
 		{
 			SQLCmd("BEGIN;");
+			inTransaction = true;
 		}
 		public void EndTransaction()
 		{
 			SQLCmd("COMMIT;");
+			inTransaction = false;
 		}
 		public void Rollback()
 		{
 			SQLCmd("ROLLBACK;");
+			inTransaction = false;
 		}
 		public NpgsqlCommand GetCommand(string cmd)
 		{
