@@ -512,7 +512,7 @@ namespace servis
                     {
                         try
                         {
-                            int pid = (int)dgKategorie.CurrentRow.Cells["pid"].Value;
+                            int pid = (int)dgKategorie.CurrentRow.Cells["pid1"].Value;
                             nk.Delete(pid);
                         }
                         catch { }
