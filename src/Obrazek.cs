@@ -61,6 +61,8 @@ namespace servis
             DataRow r = obrazek.dt.NewRow();
             r["nazwa"] = "";
             r["ext"] = tbExt.Text;
+            r["obrazek"] = File.ReadAllBytes(fd.FileName);
+            r["pid_poz_rma"] = pidPozRMA;
             obrazek.dt.Rows.Add(r);
 
             // The new row is appended at the end of the table, so moving to the last position
