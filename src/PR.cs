@@ -534,6 +534,8 @@ namespace servis
             // repairs, this makes 3 positions and 6 repairs, each repair carrying the categories
             // of its source. ile = 0 writes nothing and only refreshes the grid.
             MainForm.db.BeginTransaction();
+            try
+            {
             for (int x = 0; x < ile; x++)
             {
                 int nowePid_pr_poz = pozPR.Save();
@@ -565,7 +567,11 @@ namespace servis
                     }
                 }
             }
-            MainForm.db.EndTransaction();
+            }
+            finally
+            {
+                MainForm.db.EndTransaction();
+            }
             OdswiezGrida(true);
         }
 
