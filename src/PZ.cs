@@ -107,7 +107,7 @@ namespace servis
         {
             if (Save())
             {
-                btPR.Enabled = btWZ.Enabled = true;
+                btPR.Enabled = btWZ.Enabled = !MainForm.IsTkMode;
                 MessageBox.Show("Zapisano poprawnie");
             }
         }
