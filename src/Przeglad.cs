@@ -82,6 +82,8 @@ namespace servis
         {
             
                 
+            if (dgDokum.CurrentRow == null)
+                return;
             int currId = dok.GetCurrId();
             // The position is a row index, not a document id. If the reload adds or removes rows
             // above it, a different document ends up selected.
