@@ -697,7 +697,7 @@ WHERE {0} ORDER BY pr_naprawy.pid", where == "" ? "TRUE" : where));
         /// </summary>
         private void dgRap_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgRap.Columns[e.ColumnIndex].Name == "nr")
+            if (e.RowIndex >= 0 && dgRap.Columns[e.ColumnIndex].Name == "nr")
             {
                 PR fp = new PR((int)dgRap.Rows[e.RowIndex].Cells["pid_pr"].Value);
                 system.NewTab(fp, dgRap.Rows[e.RowIndex].Cells["nr"].Value.ToString(), MainForm.Instance.tcMain.SelectedTab);
