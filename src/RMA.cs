@@ -355,9 +355,9 @@ namespace servis
                     rma.Update();
                 }
                 rma.EndDB();
-
+                return true;
             }
-            return true;
+            return false;
         }
 
         private void btZapisz_Click(object sender, EventArgs e)

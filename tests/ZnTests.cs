@@ -217,6 +217,20 @@ namespace Serwis.Tests
                 Assert.Equal(0L, Db("SELECT COUNT(*) FROM rma WHERE pid = @p0", id));
                 Assert.Equal(0L, Db("SELECT COUNT(*) FROM rma_poz WHERE id_dok = @p0", id));
                 Assert.Equal(0L, Db("SELECT COUNT(*) FROM dok_klienci WHERE typ = 'zn' AND pid_dok = @p0", id));
+
+                // A number taken this year, and No to looking for a free one: nothing is stored and no success is said.
+                int zajety = (int)Db("INSERT INTO rma (nr, data, id_serwisu) VALUES (90000 + (random() * 9000)::int, current_date, @p0) RETURNING nr", uzytkownicy.UserInfo.id_serwisu);
+                f = NowyZn("ZN anulowany " + g, "ZN anulowany " + g);
+                Ui.Field<servis.controls.numeryDok>(f, "nuDok").DocumentNumber = zajety.ToString();
+                string potem = null;
+                Ui.Answer(DialogResult.No, t => Ui.Answer(DialogResult.OK, t2 => potem = t2));
+                Ui.Click(f, "btZakoncz");
+                Ui.Pump(300);
+                Assert.Null(potem);
+                Assert.False(f.IsDisposed);
+                Assert.Equal(0L, Db("SELECT COUNT(*) FROM rma WHERE id_klienta = @p0", kl));
+                f.Close();
+                Db("DELETE FROM rma WHERE nr = @p0 AND id_klienta = 0", zajety);
             });
         }
 
