@@ -131,6 +131,11 @@ namespace servis
                     bs.Filter = string.Format("nazwa like '*{0}*' AND nazwa like '*{1}*'",
                         helper[1], helper[2]);
                 }
+                else if (helper.Length == 2 && helper[0].Length > 0 && helper[1].Length > 0)
+                {
+                    bs.Filter = string.Format("nazwa like '*{0}*' AND nazwa like '*{1}*'",
+                        helper[0], helper[1]);
+                }
                 else
                 {
                     bs.Filter = "nazwa like '" + tbFind.Text.Trim().Replace("'", "''") + "'";
