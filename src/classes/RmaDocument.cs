@@ -203,7 +203,7 @@ namespace servis.classes
         {
             try
             {
-                return Convert.ToDateTime(Database.GetValueSQL("SELECT rma.data FROM pr, pz, rma WHERE pr.id_pz = pz.id AND pz.id_rma = rma.id"));
+                return Convert.ToDateTime(Database.GetValueSQL("SELECT rma.data FROM pr, pz, rma WHERE pr.id_pz = pz.id AND pz.id_rma = rma.id AND pr.pid = " + pidPR));
             }
             catch
             {
@@ -214,7 +214,7 @@ namespace servis.classes
         public override int Delete()
         {
             int i = GetCurrId();
-            dtDokumenty.Rows.RemoveAt(dgDokumenty.CurrentRow.Index);
+            dtDokumenty.Rows.Remove(((DataRowView)dgDokumenty.CurrentRow.DataBoundItem).Row);
             if (i > 0)
                 new pozRMA().DeleteAll(i);
             return -1;
