@@ -38,7 +38,7 @@ namespace servis.classes
                 using (StreamReader sr = new StreamReader("towary.txt", Encoding.GetEncoding(1250)))
                 {
                     // The delete runs before BeginTransaction, so if a later line fails to parse,
-                    // the table stays empty.
+                    // the table keeps only the lines before it.
                     db.SQLCmd("DELETE FROM wyroby");
                     string s = sr.ReadLine();
                     // One instance is reused for every line and all its fields are overwritten
@@ -46,6 +46,8 @@ namespace servis.classes
                     // value.
                     wyrob wyrob = new wyrob();
                     db.BeginTransaction();
+                    try
+                    {
                     int ile = 0;
                     progress.lbTitle.Text = "wyroby";
                     while ((s = sr.ReadLine()) != null)
@@ -65,7 +67,11 @@ namespace servis.classes
 
                         wyrob.Save();
                     }
-                    db.EndTransaction();
+                    }
+                    finally
+                    {
+                        db.EndTransaction();
+                    }
                     sr.Close();
                 }
                 db.SQLCmd("VACUUM FULL wyroby;");
@@ -100,6 +106,8 @@ namespace servis.classes
                     sr.ReadLine();//naglowek
                     klient klient= new klient();
                     db.BeginTransaction();
+                    try
+                    {
                     string s;
                     int ile = 0;
                     progress.lbTitle.Text = "klienci";
@@ -147,7 +155,11 @@ namespace servis.classes
                         }
                         klient.Save();
                     }
-                    db.EndTransaction();
+                    }
+                    finally
+                    {
+                        db.EndTransaction();
+                    }
                     sr.Close();
                 }
                 db.SQLCmd("VACUUM FULL klienci;");
