@@ -197,10 +197,10 @@ namespace servis.classes
                         break;
                     string[] arr = s.Split(';');
                     // Column 3 of a malformed line is logged to error.log. A line with fewer than
-                    // four fields throws here.
+                    // four fields is logged whole.
                     if (arr.Length != 10)
                     {
-                        swe.WriteLine(arr[3]);
+                        swe.WriteLine(arr.Length > 3 ? arr[3] : s);
                         continue;
                     }
                     cen.nazwa = arr[0];
