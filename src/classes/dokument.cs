@@ -89,7 +89,7 @@ namespace servis.classes {
             if (_id > 0)
             {
                 Fill(_id);
-                dtDokumenty.Rows.RemoveAt(dgDokumenty.CurrentRow.Index);
+                dtDokumenty.Rows.Remove(((DataRowView)dgDokumenty.CurrentRow.DataBoundItem).Row);
                 Database.SQLCmd("DELETE FROM " + TableName() + " WHERE id = " + _id);
                 Database.SQLCmd("DELETE FROM " + TableName() + "_poz WHERE id_dok = " + _id);
                 Database.SQLCmd("DELETE FROM dok_klienci WHERE typ = '" + t + "' AND pid_dok = " + _id);
@@ -143,7 +143,7 @@ namespace servis.classes {
         public bool Save(ref string nr, string date, dokument dok) {
             if (dok.id_serwisu == 0 || dok.id_serwisu == uzytkownicy.UserInfo.id_serwisu)
             {
-                if (!VerifyNumberDoc(nr, dok.id, Convert.ToDateTime(date).Year)) {
+                if (!VerifyNumberDoc(nr, dok.id, VerifyDateDoc(date) ? Convert.ToDateTime(date).Year : DateTime.Today.Year)) {
                     if (MessageBox.Show("Ten numer jest zajęty lub pusty, czy znaleźć wolny?",
                         "", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                             nr = (this.GetNextDocNumber(dok.id)).ToString();
