@@ -244,6 +244,7 @@ namespace servis.classes
                     string s = sr.ReadLine();
                     if (s == null) break;
                     string[] ss = s.Split('\t');
+                    if (ss.Length < 7) continue;
                     DataRow dr = sap.NewRow();
                     for (int i = 0; i < 7; i++) dr[i] = ss[i];
                     sap.Rows.Add(dr);
