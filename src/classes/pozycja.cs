@@ -228,7 +228,7 @@ namespace servis.classes
         {
             try
             {
-                return dtPozycje.Rows[dgPozycje.CurrentRow.Index][nameField];
+                return ((DataRowView)dgPozycje.CurrentRow.DataBoundItem).Row[nameField];
             }
             catch
             {
