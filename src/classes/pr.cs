@@ -78,7 +78,8 @@ namespace servis.classes
         public override int Delete()
         {
             Database.BeginTransaction();
-
+            try
+            {
             int id = GetCurrId();
 
             DataTable dt = Database.GetDTFromDB("SELECT * FROM pr_poz WHERE id_dok = " + id);
@@ -96,8 +97,12 @@ namespace servis.classes
             WebRequestService www = new WebRequestService();
             www.DeletePrWWW(this);
 
-            Database.EndTransaction();
             return id;
+            }
+            finally
+            {
+                Database.EndTransaction();
+            }
         }
         private void IfNull()
         {
