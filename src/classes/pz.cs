@@ -101,7 +101,7 @@ namespace servis.classes
             }
             catch (Exception e) { System.Windows.Forms.MessageBox.Show("pozycje - PZ: " + Values.id + "\n\n" + e.Message); return; }
 
-            if (Values.id == 0) { db.SQLCmd("UPDATE pz_poz SET id = pid WHERE pid = " + PID); }
+            db.SQLCmd("UPDATE pz_poz SET id = pid WHERE pid = " + PID);
         }
 
         public void Update(DataRow dr)
