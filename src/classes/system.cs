@@ -205,7 +205,7 @@ namespace servis.classes
                     while (true)
                     {
                         i = mask.IndexOf('/', i + 1);
-                        if (i >= (mask.Length - 2)) break;
+                        if (i < 0 || i >= (mask.Length - 2)) break;
                         if (i > 500) break;
                     }
                     mask = mask.Substring(1, i - 1);
@@ -453,7 +453,7 @@ namespace servis.classes
 
                         }
                         break;
-                    case "bool":
+                    case "boolean":
                         try
                         {
                             t.SetValue(t.FieldHandle, dr[t.Name]);
@@ -644,7 +644,7 @@ namespace servis.classes
                 {
                     try
                     {
-                        TabPage p = listTP.Where(Queryable => Queryable.Value == atp).First().Value;
+                        TabPage p = listTP.Where(Queryable => Queryable.Key == atp).First().Key;
 
                         if (tp.Text == atp.Text)
                         {
