@@ -341,6 +341,13 @@ namespace Serwis.Tests
                 Assert.Equal(d.inst.ToShortDateString(), Ui.Field<TextBox>(f, "tbDataInst").Text);
                 Assert.Equal(d.prod.ToShortDateString(), Ui.Field<TextBox>(f, "tbDataProd").Text);
                 Assert.True(Ui.Field<CheckBox>(f, "cbGwarancja").Checked);
+
+                // Sold three years ago and never installed: an extension counted from the installation gives no guarantee.
+                Outside("RabSerw", true, "DELETE FROM rab_serw WHERE sn_sap = @p0", d.sn);
+                Outside("portal_dealera", true, "UPDATE gwr_invoice SET data_fak = current_date - 1100 WHERE vbeln = @p0", "F" + d.g);
+                Outside("portal_dealera", true, "INSERT INTO gwr_gwarancje_invoice (sn, czas) VALUES (@p0, 12)", d.sn);
+                Call(f, "dgUrzadzenia_RowEnter", g, new DataGridViewCellEventArgs(0, 0));
+                Assert.False(Ui.Field<CheckBox>(f, "cbGwarancja").Checked);
                 f.Close();
             });
         }

@@ -147,6 +147,7 @@ namespace servis.classes
             DateTime n = DateTime.MaxValue, d = DateTime.MaxValue;
 
             dataGwarancji = DateTime.MinValue;
+            jestGwarancja = przedluzona = false;
             DataRow row = null;
 
             MainForm.njpg2.OpenDB(Database.GetConnectionStr("nj_pg"));
@@ -255,6 +256,7 @@ namespace servis.classes
                 }
                 catch
                 {
+                    return this;
                 }
 
                 #endregion
@@ -439,7 +441,7 @@ namespace servis.classes
                 nazwa = row["nazwa"].ToString();
                 seria = row["seria"].ToString();
                 this.sn = sn;
-                index = row["index"].ToString();
+                index = row.Table.Columns.Contains("index") ? row["index"].ToString() : "";
 
                 return this;
             }
