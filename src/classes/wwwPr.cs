@@ -289,6 +289,8 @@ namespace servis.classes
 
             Database dbSrv = new Database();
             dbSrv.OpenDB(Database.GetConnectionStr("serwis"));
+            try
+            {
 
             // The join adds the klienci columns, so pzRecord["nazwa"] is the client's name used
             // for matching.
@@ -421,8 +423,12 @@ namespace servis.classes
                 }
             }
 
-            dbSrv.CloseConnectionDB();
             MainForm.db.EndTransaction();
+            }
+            finally
+            {
+                dbSrv.CloseConnectionDB();
+            }
         }
     }
     /// <summary>
