@@ -93,7 +93,7 @@ namespace servis.controls
                 // Without a current row the lookup throws and name stays empty.
                 try { name = poz.dtPozycje.Rows[poz.dgPozycje.CurrentRow.Index]["nazwa"].ToString(); } catch { }
                 // An empty current row is reused. Otherwise a new line is appended.
-                if (name == "" && poz.dgPozycje.Rows.Count > 0)
+                if (name == "" && poz.dgPozycje.Rows.Count > 0 && poz.dgPozycje.CurrentRow != null && poz.dgPozycje.CurrentRow.Index < poz.dtPozycje.Rows.Count)
                 {
                     row = poz.dtPozycje.Rows[poz.dgPozycje.CurrentRow.Index];
                 }
@@ -128,7 +128,7 @@ namespace servis.controls
             if (nw.ok)
             {
                 DataRow row;
-                if (poz.dgPozycje.Rows.Count == 0 || poz.dgPozycje.CurrentRow.Cells["clNazwa"].Value.ToString().Trim() != "")
+                if (poz.dgPozycje.Rows.Count == 0 || poz.dgPozycje.CurrentRow == null || poz.dgPozycje.CurrentRow.IsNewRow || Convert.ToString(poz.dgPozycje.CurrentRow.Cells["clNazwa"].Value).Trim() != "")
                 {
                     row = poz.Add();
                 }
