@@ -223,6 +223,7 @@ namespace servis.controls
         private void cbo_Validating(object sender, CancelEventArgs e)
         {
             DataGridViewComboBoxEditingControl dg = (sender) as DataGridViewComboBoxEditingControl;
+            nazwa = null;
 
             if (dg.SelectedText == "")
             {
@@ -361,6 +362,8 @@ namespace servis.controls
         {
             if (is1) return;
             is1 = true;
+            try
+            {
             if (Error != null)
             {
                 Error(null, e);
@@ -424,7 +427,11 @@ namespace servis.controls
                 }
             }
 
-            is1 = false;
+            }
+            finally
+            {
+                is1 = false;
+            }
         }
 
 
@@ -662,7 +669,7 @@ namespace servis.controls
         /// </summary>
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
-            drzewoPos = drzewoStartPos = CurrentCell.Value.ToString().Length;
+            drzewoPos = drzewoStartPos = Convert.ToString(CurrentCell.Value).Length;
 
             base.OnCellBeginEdit(e);
         }
@@ -678,7 +685,7 @@ namespace servis.controls
         protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
         {
            
-            if (e.Button == MouseButtons.Right && e.RowIndex > -1)
+            if (e.Button == MouseButtons.Right && e.RowIndex > -1 && e.ColumnIndex > -1)
             {
                 if (this[e.ColumnIndex, e.RowIndex].ReadOnly || readOnly)
                 {
