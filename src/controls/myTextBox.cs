@@ -162,14 +162,14 @@ namespace servis.controls
                 SelectionStart = pos;
             }
            
-            eventKeyPress(e);
+            e.KeyChar = eventKeyPress(e);
         }
 
         /// <summary>
-        /// Static, so it is shared by all myTextBox instances; while set, OnTextChanged does only
+        /// Kept per instance, so it blocks only this box; while set, OnTextChanged does only
         /// the base work.
         /// </summary>
-        static bool OnTextBlock = false;
+        bool OnTextBlock = false;
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
