@@ -858,10 +858,17 @@ namespace servis
             int kasaPid = Convert.ToInt32(cbKasy.SelectedValue);
 
             DataTable dt = MainForm.db.GetDTFromDB(String.Format("SELECT * FROM kody_kategorie WHERE pid_kasy={0}", tagKasa));
+            DataTable dtDo = MainForm.db.GetDTFromDB(String.Format("SELECT pid_kategori FROM kody_kategorie WHERE pid_kasy={0}", kasaPid));
             foreach (DataRow dr in dt.Rows)
             {
-                MainForm.db.SQLCmd(String.Format("INSERT INTO kody_kategorie (pid_kategori, pid_kasy) VALUES({0}, {1})", dr["pid_kategori"], kasaPid)); 
+                if (dtDo.Select("pid_kategori = " + dr["pid_kategori"]).Length == 0)
+                    MainForm.db.SQLCmd(String.Format("INSERT INTO kody_kategorie (pid_kategori, pid_kasy) VALUES({0}, {1})", dr["pid_kategori"], kasaPid)); 
             }
+            for (int k = 0; k < dtKasy.Rows.Count; k++)
+                if (Convert.ToInt32(dtKasy.Rows[k]["pid"]) == kasaPid)
+                    for (int r = 0; r < dgTree.Rows.Count; r++)
+                        if (dt.Select("pid_kategori = " + dgTree["pid", r].Value).Length > 0)
+                            dgTree[k + 8, r].Value = true;
             cbKasy.Visible = false;
             // Reset so that later selection changes outside a copy do nothing.
             cbKasy.Tag = "0";

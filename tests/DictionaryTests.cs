@@ -329,6 +329,8 @@ namespace Serwis.Tests
                 Ui.Field<ComboBox>(k, "cbKasy").SelectedValue = kasaB;
                 Assert.Equal(2, Count("SELECT count(*) FROM kody_kategorie WHERE pid_kategori IN (@p0, @p1) AND pid_kasy = @p2", pid, pidChild, kasaB));
                 Assert.Contains(Menu(kod + 1), m => m.Text == "Zasilacz " + U);
+                // and the grid shows them ticked for kasa B, so a later save of the row keeps them
+                Assert.True((bool)g["B" + U, Enumerable.Range(0, g.Rows.Count).First(i => (int)g["pid", i].Value == pid)].Value);
 
                 // Usuń on the parent node removes it with its child.
                 var tag = Activator.CreateInstance(typeof(KategorieNapraw).GetNestedType("MenuTag", BindingFlags.NonPublic));
