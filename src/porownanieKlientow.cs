@@ -57,9 +57,7 @@ namespace servis
             }
             catch
             {
-                // Removes from the end so the indices of the remaining rows stay valid.
-                for (int i = dgSAP.Rows.Count - 1; i >= 0; i--)
-                    dgSAP.Rows.RemoveAt(i);
+                dgSAP.DataSource = dtSAP.Clone();
             }
         }
 
@@ -82,7 +80,7 @@ namespace servis
                 ot_k.Update();
 
                 dgSrv.Rows.RemoveAt(dgSrv.CurrentRow.Index);
-                porownanieKlientow_Load(null, null);
+                dgSrv_RowEnter(dgSrv, dgSrv.CurrentRow == null ? null : new DataGridViewCellEventArgs(0, dgSrv.CurrentRow.Index));
                 ok = true;
 
                 // The import date is stored only once the last service row has been matched, as a
