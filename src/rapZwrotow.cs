@@ -107,6 +107,11 @@ namespace servis
             // data monitu
             if (e.RowIndex > -1 && dgWZ.Columns[e.ColumnIndex].Name == "data_monitu")
             {
+                if (dtp != null)
+                {
+                    dgWZ.Controls.Remove(dtp);
+                    dtp.Dispose();
+                }
                 dtp = new DateTimePicker();
                 dgWZ.Controls.Add(dtp);
                 dtp.Format = DateTimePickerFormat.Short;
