@@ -137,7 +137,7 @@ namespace servis
         {
             // Index 3 is the "nr" link column, per the column order in InitializeComponent;
             // reordering columns breaks this check.
-            if (e.ColumnIndex == 3)
+            if (e.ColumnIndex == 3 && e.RowIndex >= 0)
             {
                 classes.system.NewTab(new PR((int)this.dgSerwis.Rows[e.RowIndex].Cells["pid"].Value), this.dgSerwis.Rows[e.RowIndex].Cells["nr"].Value.ToString(), MainForm.Instance.tcMain.SelectedTab);
             }
