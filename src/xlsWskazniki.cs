@@ -140,7 +140,7 @@ namespace servis
                 }
                 else
                 {
-                    strAdd = strAdd + string.Format(" AND pr_poz.inne <> 7 AND rma_poz.typ_urzadzenia = 1 ", new object[0]);
+                    strAdd = strAdd + string.Format(" AND NOT COALESCE(pr_poz.inne = 7 OR rma_poz.typ_urzadzenia = 0, FALSE) ", new object[0]);
                 }
             }
             // wskaznik counts days inclusively from the PR date to the date part of
