@@ -644,7 +644,7 @@ namespace servis.classes
                 {
                     try
                     {
-                        TabPage p = listTP.Where(Queryable => Queryable.Key == atp).First().Key;
+                        TabPage p = listTP.Where(q => q.Key == atp).First().Key;
 
                         if (tp.Text == atp.Text)
                         {
