@@ -141,10 +141,12 @@ namespace servis
                 f.ShowDialog();
             }
 
-            // Still zero after the dialog means no login happened, so the application closes.
+            // Still zero after the dialog means no login happened, so the application closes. When
+            // the user answers No to the quit question the window stays, and the login is asked again.
             if (classes.uzytkownicy.idu == 0)
             {
                 this.Close();
+                if (!IsDisposed) timerLogin.Enabled = true;
             }
             else
             {

@@ -76,21 +76,27 @@ namespace Serwis.Tests
                 User(login, "h", false, "serwis_pzwz");
                 uzytkownicy.idu = 0;
                 string refused = null, question = null;
+                MainForm m = null;
+                bool kept = false;
                 Ui.When("Logowanie", f =>
                 {
                     Ui.Answer(DialogResult.OK, t => refused = t);
                     LogIn(f, login, "h");
-                    Ui.Answer(DialogResult.No, t => question = t);
+                    Ui.Answer(DialogResult.No, t =>
+                    {
+                        question = t;
+                        // The window stays and asks for the login again; Anuluj and Yes then end it.
+                        Ui.When("Logowanie", g => { kept = !m.IsDisposed && m.Visible; Ui.Click(g, "btAnuluj"); Ui.Answer(DialogResult.Yes); });
+                    });
                     Ui.Click(f, "btAnuluj");
                 });
-                var m = new MainForm();
+                m = new MainForm();
                 m.Show();
                 Ui.Pump(3000);
                 Assert.Equal("Użytkownik jest nieaktywny lub nie ma uprawnień do serwisu", refused);
                 Assert.Equal("Czy chcesz zakończyć program?", question);
                 Assert.Equal(0, uzytkownicy.idu);
-                Assert.True(!m.IsDisposed && m.Visible);
-                Quit(m);
+                Assert.True(kept);
                 Assert.True(m.IsDisposed);
             });
         }
