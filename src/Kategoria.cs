@@ -133,29 +133,39 @@ namespace servis
             string nazwaSql = tbKategoria.Text.Replace("'", "''");
 
             MainForm.db.BeginTransaction();
-
-            // pid 0 means a new category; the INSERT returns the generated pid.
-            if (pid == 0)
+            try
             {
-                pid = (int)MainForm.db.GetValueSQL("INSERT INTO kat_napraw (nazwa, pid_rodzica) VALUES ('" + nazwaSql + "'," + pidRodzica + ") RETURNING pid");
-                DataTable dtKody = MainForm.db.GetDTFromDB("SELECT kod_wyr FROM wyroby WHERE kod_wyr > 0 AND " + ZrobKodyWyr());
-                for (int i = 0; i < dtKody.Rows.Count; i++)
-                    MainForm.db.SQLCmd("INSERT INTO kody_kategorie (kod_wyrobu, pid_kategori) VALUES(" + dtKody.Rows[i]["kod_wyr"] + "," + pid + ")");
-            }
-            else
-            {
-                MainForm.db.SQLCmd(String.Format("UPDATE kat_napraw SET nazwa = '{0}', pid_rodzica = {1} WHERE pid = {2}", 
-                    nazwaSql, pidRodzica, pid)
-                    );
-                // Old links are removed first, so the re-insert leaves links matching only the
-                // current ticks.
-                MainForm.db.SQLCmd(String.Format("DELETE FROM kody_kategorie WHERE pid_kategori = {0}", pid));
-                DataTable dtKody = MainForm.db.GetDTFromDB("SELECT kod_wyr FROM wyroby WHERE kod_wyr > 0 AND " + ZrobKodyWyr());
-                for (int i = 0; i < dtKody.Rows.Count; i++)
-                    MainForm.db.SQLCmd("INSERT INTO kody_kategorie (kod_wyrobu, pid_kategori) VALUES(" + dtKody.Rows[i]["kod_wyr"] + "," + pid + ")");
-            }
+                // pid 0 means a new category; the INSERT returns the generated pid.
+                if (pid == 0)
+                {
+                    pid = (int)MainForm.db.GetValueSQL("INSERT INTO kat_napraw (nazwa, pid_rodzica) VALUES ('" + nazwaSql + "'," + pidRodzica + ") RETURNING pid");
+                    DataTable dtKody = MainForm.db.GetDTFromDB("SELECT kod_wyr FROM wyroby WHERE kod_wyr > 0 AND " + ZrobKodyWyr());
+                    for (int i = 0; i < dtKody.Rows.Count; i++)
+                        MainForm.db.SQLCmd("INSERT INTO kody_kategorie (kod_wyrobu, pid_kategori) VALUES(" + dtKody.Rows[i]["kod_wyr"] + "," + pid + ")");
+                }
+                else
+                {
+                    MainForm.db.SQLCmd(String.Format("UPDATE kat_napraw SET nazwa = '{0}', pid_rodzica = {1} WHERE pid = {2}", 
+                        nazwaSql, pidRodzica, pid)
+                        );
+                    // Old links are removed first, so the re-insert leaves links matching only the
+                    // current ticks.
+                    MainForm.db.SQLCmd(String.Format("DELETE FROM kody_kategorie WHERE pid_kategori = {0}", pid));
+                    DataTable dtKody = MainForm.db.GetDTFromDB("SELECT kod_wyr FROM wyroby WHERE kod_wyr > 0 AND " + ZrobKodyWyr());
+                    for (int i = 0; i < dtKody.Rows.Count; i++)
+                        MainForm.db.SQLCmd("INSERT INTO kody_kategorie (kod_wyrobu, pid_kategori) VALUES(" + dtKody.Rows[i]["kod_wyr"] + "," + pid + ")");
+                }
 
-            MainForm.db.EndTransaction();
+                MainForm.db.EndTransaction();
+            }
+            catch (Exception ex)
+            {
+                // A failed statement rolls the whole save back, so the shared connection is not
+                // left inside the transaction.
+                MainForm.db.Rollback();
+                MessageBox.Show("Nie zapisano kategorii: " + ex.Message);
+                return;
+            }
 
             // Set only after a completed save; Cancel closes with zapisano left unchanged.
             zapisano = true;
