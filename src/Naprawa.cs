@@ -192,27 +192,41 @@ namespace servis
 
                     try { f.Repairs.pid_homologacji = (int)cbNowaHomologacja.SelectedValue; } catch { }
 
+                    int pidPRNA = f.pidPRNA;
                     MainForm.db.BeginTransaction();
-                    if (f.pidPRNA == 0) 
+                    try
                     {
-                        try
+                        if (f.pidPRNA == 0) 
                         {
-                            f.pidPRNA = f.Repairs.Save(f.sn, tbNowySN.Text.Trim(), (int)cbNowaHomologacja.SelectedValue, f.nip, tbMAC.Text);
+                            try
+                            {
+                                f.pidPRNA = f.Repairs.Save(f.sn, tbNowySN.Text.Trim(), (int)cbNowaHomologacja.SelectedValue, f.nip, tbMAC.Text);
+                            }
+                            catch { f.pidPRNA = f.Repairs.Save(f.sn, tbNowySN.Text.Trim(), 0, f.nip, tbMAC.Text);  }
+                            // Save gives 0 when the repair record was not written.
+                            if (f.pidPRNA == 0) throw new Exception("błąd zapisu do pr_naprawy");
                         }
-                        catch { f.pidPRNA = f.Repairs.Save(f.sn, tbNowySN.Text.Trim(), 0, f.nip, tbMAC.Text);  }
+                        else
+                        {
+                            f.Repairs.pid = f.pidPRNA;
+                            f.Repairs.Update();
+                        }
+
+                        f.czesci.SaveOne(f.dtCzesci, f.pidPRNA, f.pidPRPoz);
+                        f.RmaItems.ZmienStatusNaprawyPR(f.pidPR);
+
+                        nk.Save(f.pidPRNA, dgKategorie);
+
+                        MainForm.db.EndTransaction();
                     }
-                    else
+                    catch (Exception ex)
                     {
-                        f.Repairs.pid = f.pidPRNA;
-                        f.Repairs.Update();
+                        // Nothing of this save stays, so the next Zapisz writes a new repair again.
+                        MainForm.db.Rollback();
+                        f.pidPRNA = pidPRNA;
+                        MessageBox.Show("Nie zapisano naprawy: " + ex.Message);
+                        return false;
                     }
-
-                    f.czesci.SaveOne(f.dtCzesci, f.pidPRNA, f.pidPRPoz);
-                    f.RmaItems.ZmienStatusNaprawyPR(f.pidPR);
-
-                    nk.Save(f.pidPRNA, dgKategorie);
-
-                    MainForm.db.EndTransaction();
                 }
             }
             else //naprawy
