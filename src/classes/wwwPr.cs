@@ -253,6 +253,12 @@ namespace servis.classes
                 }
                 MainForm.db.EndTransaction();
             }
+            catch
+            {
+                // A stopped import leaves nothing behind, and the connection leaves the transaction.
+                MainForm.db.Rollback();
+                throw;
+            }
             finally
             {
                 MainForm.serw_pg2.CloseConnectionDB();
@@ -424,6 +430,11 @@ namespace servis.classes
             }
 
             MainForm.db.EndTransaction();
+            }
+            catch
+            {
+                MainForm.db.Rollback();
+                throw;
             }
             finally
             {
